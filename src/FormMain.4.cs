@@ -26,7 +26,7 @@ namespace SymGraph
             // from p1 to p2.
             Point point = new Point((int)((double)p1.X - num), (int)((double)p1.Y - num));
             Point point2 = new Point((int)((double)p1.X + num), (int)((double)p1.Y + num));
-            Rectangle rectangle = FormMain.MakeRectangle(point, point2);
+            Rectangle rectangle = MakeRectangle(point, point2);
             // point3 is p3 pulled onto the circle along its own ray, so the arc and the sector's
             // closing edge end at the radius, not at the mouse position.
             int num5 = p1.X + (int)(num * Math.Cos(angle2));
@@ -335,7 +335,7 @@ namespace SymGraph
                 double num3 = Math.Sqrt((double)(point2.Y - point.Y) * (double)(point2.Y - point.Y) * num2 * num2 / (num2 * num2 - (double)(point2.X - point.X) * (double)(point2.X - point.X)));
                 Point point4 = new Point((int)((double)point.X - num2), (int)((double)point.Y - num3));
                 Point point5 = new Point((int)((double)point.X + num2), (int)((double)point.Y + num3));
-                Rectangle rectangle = FormMain.MakeRectangle(point4, point5);
+                Rectangle rectangle = MakeRectangle(point4, point5);
                 double angle = this.GetAngle(point, point2);
                 double num4 = angle * 180.0 / 3.1415926535897931;
                 double angle2 = this.GetAngle(point, point3);
@@ -630,7 +630,7 @@ namespace SymGraph
 		{
 			if (points.Length == 2)
 			{
-				Rectangle rectangle = FormMain.MakeRectangle(points[0], points[1]);
+				Rectangle rectangle = MakeRectangle(points[0], points[1]);
 				g.DrawRectangle(pen, rectangle);
 				if (isDrawing)
 				{
@@ -654,7 +654,7 @@ namespace SymGraph
 				// the distance to the second point.
 				Point point = new Point((int)((double)p.X - num), (int)((double)p.Y - num));
 				Point point2 = new Point((int)((double)p.X + num), (int)((double)p.Y + num));
-				Rectangle rectangle = FormMain.MakeRectangle(point, point2);
+				Rectangle rectangle = MakeRectangle(point, point2);
 				if (brush != null)
 				{
 					g.FillEllipse(brush, rectangle);
@@ -688,7 +688,7 @@ namespace SymGraph
 				int num4 = Math.Abs(points[0].Y - points[1].Y) / 2;
 				Point p = new Point(-num3, -num4);
 				Point p2 = new Point(num3, num4);
-				Rectangle rect = FormMain.MakeRectangle(p, p2);
+				Rectangle rect = MakeRectangle(p, p2);
 				g.DrawEllipse(pen, rect);
 			}
 		}
@@ -752,7 +752,7 @@ namespace SymGraph
 				}
 				Point p3 = new Point((int)(-dist / 2.0), (int)(-(int)num));
 				Point p4 = new Point((int)(dist / 2.0), (int)num);
-				Rectangle rectangle = FormMain.MakeRectangle(p3, p4);
+				Rectangle rectangle = MakeRectangle(p3, p4);
 				if (brush != null)
 				{
 					g.FillEllipse(brush, rectangle);
@@ -885,7 +885,7 @@ namespace SymGraph
 				int length2 = array.GetLength(1);
 				double xoffset = Convert.ToDouble(hashtable["xOffset"]);
 				double yoffset = Convert.ToDouble(hashtable["yOffset"]);
-				FormMain.AddSymPointToPointArray(this.toolBtnHorizonSym.Checked, this.toolBtnVerticalSym.Checked, this.toolBtnOriginSym.Checked, this.m_LayoutMode, this.m_CenterArrayMode, ref array, length, length2, snapedPoint, xoffset, yoffset);
+				AddSymPointToPointArray(this.toolBtnHorizonSym.Checked, this.toolBtnVerticalSym.Checked, this.toolBtnOriginSym.Checked, this.m_LayoutMode, this.m_CenterArrayMode, ref array, length, length2, snapedPoint, xoffset, yoffset);
 				this.ExecuteOneDrawAction(hashtable, false, true);
 				this.m_CurrentGraphEdited = true;
 				this.SetSaveBtnEnabled();
@@ -901,7 +901,7 @@ namespace SymGraph
 				hashtable2["ActionType"] = 4;
 				hashtable2["ActionName"] = this.toolBtnFillColor.ToolTipText;
 				hashtable2["StartPoint"] = point;
-				hashtable2["FillColor"] = FormMain.GetSelectedColor(this.toolCBForeColor);
+				hashtable2["FillColor"] = GetSelectedColor(this.toolCBForeColor);
 				// The fill action is recorded before it runs, so it is part of the action list
 				// like any stroke.
 				this.AddOneDrawingActionToList(hashtable2);

@@ -476,12 +476,6 @@ namespace SymGraph
                 case DrawMode_RightAngleTriangle:
                     DrawTriangle(m_DrawingMode, ref g, m_CurPen, null, ref points, false);
                     break;
-                // This case uses a separate constant from DrawMode_RegularTriangle above. It draws
-                // a regular polygon fixed at three edges.
-                case DrawMode_RagularTriangle:
-                    edgeCnt = 3;
-                    DrawRegularPolygon(ref g, m_CurPen, null, ref points, edgeCnt, false);
-                    break;
             }
 
             DrawImageToImage(ref m_CanvasBmp, ref m_DrawingBmp);
@@ -754,10 +748,10 @@ namespace SymGraph
                 case SymMode_VGridSym:
                     toolBtnVGridSym.Checked = false;
                     break;
-                case SymMode_RadialRingSym:
+                case SymMode_RadialRing:
                     toolBtnRadialRingSym.Checked = false;
                     break;
-                case SymMode_GridSym:
+                case SymMode_Grid:
                     toolBtnGridSym.Checked = false;
                     break;
             }
@@ -788,7 +782,7 @@ namespace SymGraph
             // Clearing is recorded as an action like any shape, so it can be undone through the
             // action list.
             drawingAction["DrawMode"] = DrawMode_Clear;
-            drawingAction["ActionType"] = (int)EnumActionType.delete;    //清空画布
+            drawingAction["ActionType"] = DrawActionType_Clear;    //清空画布
             drawingAction["ActionName"] = ((ToolStripButton)sender).ToolTipText;
             AddOneDrawingActionToList(drawingAction);
             ExecuteOneDrawAction(drawingAction, false, true);

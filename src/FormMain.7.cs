@@ -39,14 +39,6 @@ namespace SymGraph
                     {
                         switch (drawMode)
                         {
-                            #region 矩阵变换
-                            // Mirror and rotate actions have no geometry of their own, so they
-                            // draw nothing here.
-                            case DrawMode_Mirror:
-                            case DrawMode_ArrayRotate:
-                            case DrawMode_CenterArray:
-                                break;
-                            #endregion 矩阵变换
                             #region 直线
                             case DrawMode_Line:
                                 // A line needs exactly two points. A list still being built, with
@@ -62,7 +54,7 @@ namespace SymGraph
                                 break;
                             #endregion 直线
                             #region 多段线 折线 铅笔
-                            case DrawMode_LineStrip:
+                            case DrawMode_Polyline:
                             case DrawMode_Polygon:
                             case DrawMode_Pencil:
                                 // At least two points are needed, because DrawLines throws on
@@ -133,7 +125,7 @@ namespace SymGraph
                                 break;
                             #endregion 椭圆形
                             #region 正多边形
-                            case DrawMode_RegularPolygon:
+                            case DrawMode_RegularPoly:
                                 // EdgeCount comes from the action, so each stored polygon keeps
                                 // its own edge count. Two edges or fewer cannot make a polygon and
                                 // are skipped.
@@ -151,8 +143,8 @@ namespace SymGraph
                                 break;
                             #endregion 正多边形
                             #region 圆弧
-                            case DrawMode_Arc_Arc:
-                            case DrawMode_Arc_ArcLine:
+                            case DrawMode_SmallArc:
+                            case DrawMode_LargeArc:
                                 arcType = Convert.ToInt32(drawActionInfo["ArcType"]);
                                 if (drawingPoints.Count > 0)
                                 {
@@ -167,8 +159,8 @@ namespace SymGraph
                                 break;
                             #endregion 圆弧
                             #region 同心圆弧
-                            case DrawMode_Concenctric_ArcLine:
-                            case DrawMode_Concenctric_Arc:
+                            case DrawMode_LargeConcentricArc:
+                            case DrawMode_SmallConcentricArc:
                                 arcType = Convert.ToInt32(drawActionInfo["ArcType"]);
                                 if (drawingPoints.Count > 0)
                                 {
@@ -180,8 +172,8 @@ namespace SymGraph
                                 break;
                             #endregion 同心圆弧
                             #region 开放扇形及扇形框
-                            case DrawMode_Opened_Fan:
-                            case DrawMode_Opened_FanRing:
+                            case DrawMode_SmallFan:
+                            case DrawMode_LargeFan:
                                 arcType = Convert.ToInt32(drawActionInfo["ArcType"]);
                                 if (drawingPoints.Count > 0)
                                 {
@@ -195,8 +187,8 @@ namespace SymGraph
                                 break;
                             #endregion 开放扇形及扇形框
                             #region 开放同心扇形
-                            case DrawMode_Opened_Concentrical_Fan:
-                            case DrawMode_Opened_Concentrical_FanRing:
+                            case DrawMode_SmallFanRing:
+                            case DrawMode_LargeFanRing:
                                 arcType = Convert.ToInt32(drawActionInfo["ArcType"]);
                                 if (drawingPoints.Count > 0)
                                 {
@@ -208,9 +200,9 @@ namespace SymGraph
                                 break;
                             #endregion 开放同心扇形
                             #region 等腰三角形 直角三角形 凹三角形
-                            case DrawMode_Triangle_Isose:
-                            case DrawMode_Triangle_RightAngle:
-                            case DrawMode_Triangle_Concave:
+                            case DrawMode_EqualTriangle:
+                            case DrawMode_RightAngleTriangle:
+                            case DrawMode_AnyTriangle:
                                 if (drawingPoints.Count > 0)
                                 {
                                     Point[] isoseAngledTrianglePointArray = drawingPoints.ToArray();
@@ -221,7 +213,7 @@ namespace SymGraph
                                 break;
                             #endregion 等腰三角形 直角三角形 凹三角形
                             #region 外心正多边形
-                            case DrawMode_Triangle_Circumcircle:
+                            case DrawMode_RegularTriangle:
                                 // This draws through the same regular polygon helper, but without
                                 // the edge count check used above.
                                 edgesCount = Convert.ToInt32(drawActionInfo["EdgeCount"]);
@@ -236,13 +228,13 @@ namespace SymGraph
                             #endregion 外心正多边形
                             #region 四边形
                             case DrawMode_Rectangle:
-                            case DrawMode_TriTrapezoid:
-                            case DrawMode_TriParalllel:
-                            case DrawMode_TriRandomQuadri:
-                            case DrawMode_TriButterflyQuadri:
-                            case DrawMode_TriRectangle:
-                            case DrawMode_TriSquare:
-                            case DrawMode_TriRhombus:
+                            case DrawMode_Any4Polygon:
+                            case DrawMode_Square:
+                            case DrawMode_Parallel4Polygon:
+                            case DrawMode_Diamond:
+                            case DrawMode_AnyTrapezoidal:
+                            case DrawMode_EqualTrapezoidal:
+                            case DrawMode_RightAngleTrapezoidal:
                                 // All four-sided shapes share one helper. drawMode tells it how to
                                 // build the corners from the points.
                                 if (drawingPoints.Count > 0)
@@ -1108,8 +1100,12 @@ namespace SymGraph
 
         private void FormMain_Shown(object sender, EventArgs e)
         {
-            // The canvas is only made visible once the form is shown.
+            // The canvas is only made visible once the form is shown. Its handle was made while
+            // it was hidden, which Mono never maps: it is added again for a new one.
+            panelCanvas.Controls.Remove(pbCanvas);
+            panelCanvas.Controls.Add(pbCanvas);
             pbCanvas.Visible = true;
+            DisplayDrawingBmpToCanvas();
             DisplayNewVersionTip();
         }
 

@@ -159,6 +159,8 @@ namespace SymGraph
                 SoftwareRegister register = new SoftwareRegister();
                 m_MacAddress = register.GetPhysicalNetAdapterMacAddress();
                 m_CPUID = register.GetProcessorID();
+                m_NewestVersion = GetNewestVersion() ?? "";
+                SaveStartupInfo(register.GetMachineCodeStr(), GetProductRegisterKeyValue(Properties.Resources.RegKeyName_RegCode));
                 // The splash is closed before the main form is shown, and the reference is cleared
                 // so it can't be reused.
                 frmSplash.Close();
@@ -168,7 +170,7 @@ namespace SymGraph
         }
 
         /// <summary>
-        /// Starts empty; nothing shown here assigns it.
+        /// Starts empty; OnAppIdle sets it from the product's server.
         /// </summary>
         public static string m_NewestVersion = "";
     }

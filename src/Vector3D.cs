@@ -1,0 +1,21 @@
+using System;
+
+namespace SymGraph
+{
+    /// <summary>
+    /// 三维向量
+    /// </summary>
+    class Vector3D
+    {
+        public float x;
+        public float y;
+        public float z;
+
+        public Vector3D(float x, float y, float z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
+    }
+}
