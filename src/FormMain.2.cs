@@ -1216,6 +1216,7 @@ namespace SymGraph
                 case 210:
                 case 235:
                 case 237:
+                case 241:
                 case DrawMode_SmallFan:
                 case DrawMode_SmallFanRing:
                     iArcType = 1;
@@ -1223,6 +1224,7 @@ namespace SymGraph
                 case 211:
                 case 236:
                 case 242:
+                case 243:
                 case DrawMode_LargeFan:
                 case DrawMode_LargeFanRing:
                     iArcType = 2;

@@ -171,6 +171,21 @@ namespace SymGraph
                                 }
                                 break;
                             #endregion 同心圆弧
+                            #region 双圆弧 双扇形环
+                            case DrawMode_DoubleCircularArc:
+                            case DrawMode_DoubleCircularLargeArc:
+                            case DrawMode_DoubleFanRing:
+                            case DrawMode_DoubleLargeFanRing:
+                                arcType = Convert.ToInt32(drawActionInfo["ArcType"]);
+                                if (drawingPoints.Count > 0)
+                                {
+                                    Point[] doubleArcPointArray = drawingPoints.ToArray();
+                                    drawingPoint = (x == 0 && y == 0 && isDrawing ? true : false);
+                                    DrawDoubleArc(ref g, linePen, fillBrush, ref doubleArcPointArray, arcType, drawMode == DrawMode_DoubleFanRing || drawMode == DrawMode_DoubleLargeFanRing, drawingPoint);
+                                    doubleArcPointArray = null;
+                                }
+                                break;
+                            #endregion 双圆弧 双扇形环
                             #region 开放扇形及扇形框
                             case DrawMode_SmallFan:
                             case DrawMode_LargeFan:

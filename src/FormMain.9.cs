@@ -590,7 +590,6 @@ namespace SymGraph
                 this.toolMenuItemDoubleConcentricArc.Tag = "237";
                 this.toolMenuItemDoubleConcentricArc.Text = "双对向小圆弧";
                 this.toolMenuItemDoubleConcentricArc.ToolTipText = "双对向小圆弧";
-                this.toolMenuItemDoubleConcentricArc.Visible = false;
                 this.toolMenuItemDoubleConcentricArc.Click += new System.EventHandler(this.DrawModeButtonClick);
                 // 
                 // toolMenuItemDoubleConcentricLargeArc
@@ -601,7 +600,6 @@ namespace SymGraph
                 this.toolMenuItemDoubleConcentricLargeArc.Tag = "242";
                 this.toolMenuItemDoubleConcentricLargeArc.Text = "双对向大圆弧";
                 this.toolMenuItemDoubleConcentricLargeArc.ToolTipText = "双对向大圆弧";
-                this.toolMenuItemDoubleConcentricLargeArc.Visible = false;
                 this.toolMenuItemDoubleConcentricLargeArc.Click += new System.EventHandler(this.DrawModeButtonClick);
                 // 
                 // toolBtnFanRing
@@ -670,7 +668,6 @@ namespace SymGraph
                 this.toolMenuItemDoubleFanRing.Tag = "241";
                 this.toolMenuItemDoubleFanRing.Text = "双对向小圆弧扇环形";
                 this.toolMenuItemDoubleFanRing.ToolTipText = "双对向小圆弧扇环形";
-                this.toolMenuItemDoubleFanRing.Visible = false;
                 this.toolMenuItemDoubleFanRing.Click += new System.EventHandler(this.DrawModeButtonClick);
                 // 
                 // toolMenuItemDoubleLargeFanRing
@@ -681,7 +678,6 @@ namespace SymGraph
                 this.toolMenuItemDoubleLargeFanRing.Tag = "243";
                 this.toolMenuItemDoubleLargeFanRing.Text = "双对向大圆弧扇环形";
                 this.toolMenuItemDoubleLargeFanRing.ToolTipText = "双对向大圆弧扇环形";
-                this.toolMenuItemDoubleLargeFanRing.Visible = false;
                 this.toolMenuItemDoubleLargeFanRing.Click += new System.EventHandler(this.DrawModeButtonClick);
                 // 
                 // toolBtnTriangle

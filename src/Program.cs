@@ -35,6 +35,7 @@ namespace SymGraph
 
             frmSplash = new SplashForm();
             frmSplash.Show();
+            frmSplash.Refresh();
 
                                            //所有一切围绕context交换数据
             Application.Run(context);

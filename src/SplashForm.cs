@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace SymGraph
@@ -11,7 +12,21 @@ namespace SymGraph
         public SplashForm()
         {
             InitializeComponent();
-            lblProductName.Text = Properties.Resources.ProductName;
+        }
+
+        /// <summary>
+        /// The text is painted by the form itself rather than by child labels, so one Refresh
+        /// shows it all before the start blocks on reading the machine identifiers.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            StringFormat format = new StringFormat();
+            format.Alignment = StringAlignment.Center;
+            Font titleFont = new Font("宋体", 24F, FontStyle.Bold);
+            e.Graphics.DrawString(Properties.Resources.ProductName, titleFont, Brushes.Black, new RectangleF(0, 50, Width, 50), format);
+            e.Graphics.DrawString("正在启动，请稍候...", this.Font, Brushes.Black, new RectangleF(0, 125, Width, 25), format);
+            titleFont.Dispose();
         }
     }
 }

@@ -1,0 +1,177 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SymGraph.Tests
+{
+    /// <summary>
+    /// Opens the main window as Program.OnAppIdle does and drives it through its own controls and
+    /// handlers: toolbar items by name, mouse input through the canvas's protected On... methods.
+    /// </summary>
+    sealed class Driver : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        public static readonly Type ProgramType = typeof(FormMain).Assembly.GetType("SymGraph.Program");
+
+        public readonly FormMain Form;
+        public readonly PictureBox Canvas;
+
+        /// <summary>
+        /// The program reads config.ini beside its exe; under the test host that is the host's
+        /// folder, so the shipped file is put there before each start.
+        /// </summary>
+        public static readonly string ConfigPath = Path.Combine(Application.StartupPath, "config.ini");
+
+        public Driver()
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.ini"), ConfigPath, true);
+            Form = new FormMain();
+            object register = Activator.CreateInstance(typeof(FormMain).Assembly.GetType("SymGraph.SoftwareRegister"));
+            SetStatic("m_MacAddress", Call(register, "GetPhysicalNetAdapterMacAddress"));
+            SetStatic("m_CPUID", Call(register, "GetProcessorID"));
+            Form.Show();
+            Application.DoEvents();
+            Canvas = (PictureBox)Control("pbCanvas");
+        }
+
+        public void Dispose()
+        {
+            Set("m_CurrentGraphEdited", false);
+            Form.Close();
+            Form.Dispose();
+            Application.DoEvents();
+        }
+
+        public static void SetStatic(string name, object value) { ProgramType.GetField(name, Any).SetValue(null, value); }
+        public static object CallStatic(string name, params object[] args) { return ProgramType.GetMethod(name, Any).Invoke(null, args); }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            MethodInfo method = target.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length);
+            return method.Invoke(target, args);
+        }
+
+        public object Call(string name, params object[] args) { return Call(Form, name, args); }
+        public T Get<T>(string field) { return (T)typeof(FormMain).GetField(field, Any).GetValue(Form); }
+        public void Set(string field, object value) { typeof(FormMain).GetField(field, Any).SetValue(Form, value); }
+
+        public Control Control(string name) { return Form.Controls.Find(name, true).Single(); }
+
+        public ToolStripItem Item(string name)
+        {
+            foreach (ToolStrip strip in Form.Controls.Find("", true).OfType<ToolStrip>().Concat(AllStrips(Form)))
+            {
+                ToolStripItem[] found = strip.Items.Find(name, true);
+                if (found.Length > 0)
+                {
+                    return found[0];
+                }
+            }
+            throw new ArgumentException(name);
+        }
+
+        static IEnumerable<ToolStrip> AllStrips(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is ToolStrip)
+                {
+                    yield return (ToolStrip)c;
+                }
+                foreach (ToolStrip s in AllStrips(c))
+                {
+                    yield return s;
+                }
+            }
+        }
+
+        public void Click(string itemName)
+        {
+            Item(itemName).PerformClick();
+            Application.DoEvents();
+        }
+
+        public ToolStripComboBox Combo(string name) { return (ToolStripComboBox)Item(name); }
+
+        public int AxisX { get { return Get<int>("m_AxisX"); } }
+        public int AxisY { get { return Get<int>("m_AxisY"); } }
+
+        /// <summary>A point given relative to the axis origin, in canvas pixels.</summary>
+        public Point At(int dx, int dy) { return new Point(AxisX + dx, AxisY + dy); }
+
+        void Mouse(string handler, MouseButtons button, Point p, int clicks)
+        {
+            typeof(Control).GetMethod(handler, Any).Invoke(Canvas, new object[] { new MouseEventArgs(button, clicks, p.X, p.Y, 0) });
+        }
+
+        public void Down(Point p, MouseButtons b = MouseButtons.Left) { Mouse("OnMouseDown", b, p, 1); }
+        public void Move(Point p, MouseButtons b = MouseButtons.None) { Mouse("OnMouseMove", b, p, 0); }
+        public void Up(Point p, MouseButtons b = MouseButtons.Left) { Mouse("OnMouseUp", b, p, 1); }
+        public void DoubleClick(Point p) { Mouse("OnMouseDoubleClick", MouseButtons.Left, p, 2); }
+
+        /// <summary>Press, drag and release the left button.</summary>
+        public void Drag(Point from, Point to)
+        {
+            Down(from);
+            Move(to, MouseButtons.Left);
+            Up(to);
+        }
+
+        /// <summary>Left clicks at each point in turn; a double-click on the last one ends the shape.</summary>
+        public void Clicks(params Point[] points)
+        {
+            foreach (Point p in points)
+            {
+                Down(p);
+                Up(p);
+                Move(p);
+            }
+            Point last = points[points.Length - 1];
+            Down(last);
+            DoubleClick(last);
+            Up(last);
+        }
+
+        public List<Hashtable> Actions { get { return Get<List<Hashtable>>("m_DrawingActions"); } }
+
+        public Bitmap Picture { get { return (Bitmap)Canvas.Image; } }
+
+        public Color Pixel(Point p) { return Picture.GetPixel(p.X, p.Y); }
+
+        /// <summary>The colour the screen shows at a canvas point.</summary>
+        public Color ScreenPixel(Point p)
+        {
+            Application.DoEvents();
+            using (Bitmap shot = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(shot))
+            {
+                g.CopyFromScreen(Canvas.PointToScreen(p), Point.Empty, new Size(1, 1));
+                return shot.GetPixel(0, 0);
+            }
+        }
+
+        /// <summary>Whether any pixel within r of p has the colour.</summary>
+        public bool Near(Point p, Color c, int r = 2)
+        {
+            for (int x = p.X - r; x <= p.X + r; x++)
+            {
+                for (int y = p.Y - r; y <= p.Y + r; y++)
+                {
+                    if (Picture.GetPixel(x, y).ToArgb() == c.ToArgb())
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+    }
+}
