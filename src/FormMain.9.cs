@@ -1619,6 +1619,7 @@ namespace SymGraph
                 this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
                 this.Load += new System.EventHandler(this.FormMain_Load);
                 this.Shown += new System.EventHandler(this.FormMain_Shown);
+                this.KeyPreview = true;
                 this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FormMain_KeyUp);
                 this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormMain_FormClosing);
                 this.menuMainStrip.ResumeLayout(false);

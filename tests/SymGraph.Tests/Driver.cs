@@ -67,15 +67,23 @@ namespace SymGraph.Tests
 
         public ToolStripItem Item(string name)
         {
-            foreach (ToolStrip strip in Form.Controls.Find("", true).OfType<ToolStrip>().Concat(AllStrips(Form)))
+            return AllStrips(Form).SelectMany(s => AllItems(s.Items)).First(i => i.Name == name);
+        }
+
+        static IEnumerable<ToolStripItem> AllItems(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items)
             {
-                ToolStripItem[] found = strip.Items.Find(name, true);
-                if (found.Length > 0)
+                yield return item;
+                ToolStripDropDownItem dropDown = item as ToolStripDropDownItem;
+                if (dropDown != null)
                 {
-                    return found[0];
+                    foreach (ToolStripItem sub in AllItems(dropDown.DropDownItems))
+                    {
+                        yield return sub;
+                    }
                 }
             }
-            throw new ArgumentException(name);
         }
 
         static IEnumerable<ToolStrip> AllStrips(Control parent)
@@ -125,14 +133,14 @@ namespace SymGraph.Tests
             Up(to);
         }
 
-        /// <summary>Left clicks at each point in turn; a double-click on the last one ends the shape.</summary>
+        /// <summary>Left clicks at each point in turn; the last one is double-clicked, which ends the shape.</summary>
         public void Clicks(params Point[] points)
         {
             foreach (Point p in points)
             {
+                Move(p);
                 Down(p);
                 Up(p);
-                Move(p);
             }
             Point last = points[points.Length - 1];
             Down(last);
