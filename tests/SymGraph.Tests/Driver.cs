@@ -107,6 +107,44 @@ namespace SymGraph.Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// Answers the next modal dialog whose type name contains typeName: a timer on this
+        /// thread runs while the dialog's own loop does, and hands the dialog to answer.
+        /// </summary>
+        public static void Answer(string typeName, Action<Form> answer)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains(typeName) && f.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    answer(dialog);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>Clicks the button with this text on a dialog (a message box's Yes, No, Cancel).</summary>
+        public static void Press(Form dialog, string text)
+        {
+            AllControls(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
+        }
+
+        public static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control child in AllControls(c))
+                {
+                    yield return child;
+                }
+            }
+        }
+
         public ToolStripComboBox Combo(string name) { return (ToolStripComboBox)Item(name); }
 
         public int AxisX { get { return Get<int>("m_AxisX"); } }
