@@ -104,7 +104,23 @@ namespace SymGraph
             {
                 // Process.Start hands the address to the shell, which opens it in the default
                 // handler; a missing registry value does nothing.
-                System.Diagnostics.Process.Start(url);
+                OpenWithShell(url);
+            }
+        }
+
+        /// <summary>
+        /// Hands a file or an address to the desktop's opener. Mono cannot shell-execute a
+        /// document or an address itself, so on Unix it is given to xdg-open, with '/' for '\'.
+        /// </summary>
+        private static void OpenWithShell(string target)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                System.Diagnostics.Process.Start("xdg-open", "\"" + target.Replace('\\', '/') + "\"");
+            }
+            else
+            {
+                System.Diagnostics.Process.Start(target);
             }
         }
 
@@ -119,7 +135,7 @@ namespace SymGraph
             string path = Application.StartupPath + @"\help\index.htm";
             if (File.Exists(path))
             {
-                System.Diagnostics.Process.Start(path);
+                OpenWithShell(path);
             }
             else
             {

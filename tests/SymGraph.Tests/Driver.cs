@@ -30,9 +30,17 @@ namespace SymGraph.Tests
         /// </summary>
         public static readonly string ConfigPath = Path.Combine(Application.StartupPath, "config.ini");
 
-        public Driver()
+        public Driver() : this(true)
         {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.ini"), ConfigPath, true);
+        }
+
+        /// <param name="shippedConfig">false starts from the config.ini an earlier run left.</param>
+        public Driver(bool shippedConfig)
+        {
+            if (shippedConfig)
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.ini"), ConfigPath, true);
+            }
             Form = new FormMain();
             object register = Activator.CreateInstance(typeof(FormMain).Assembly.GetType("SymGraph.SoftwareRegister"));
             SetStatic("m_MacAddress", Call(register, "GetPhysicalNetAdapterMacAddress"));
@@ -115,12 +123,19 @@ namespace SymGraph.Tests
         {
             Timer timer = new Timer();
             timer.Interval = 100;
+            bool answered = false;
             timer.Tick += delegate
             {
+                // One more tick after the answer wakes the dialog's loop so that it sees its result.
+                if (answered)
+                {
+                    timer.Stop();
+                    return;
+                }
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains(typeName) && f.Visible);
                 if (dialog != null)
                 {
-                    timer.Stop();
+                    answered = true;
                     answer(dialog);
                 }
             };
