@@ -569,8 +569,8 @@ namespace SymGraph
             int colorValue = newColor.ToArgb();
             if (!colorList.Keys.Contains(colorValue))
             {
-                box.Items.Insert(1, colorValue);
                 colorList.Add(colorValue, newColor);
+                box.Items.Insert(1, colorValue);
             }
         }
 
