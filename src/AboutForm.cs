@@ -13,7 +13,7 @@ namespace SymGraph
             InitializeComponent();
 
             lblProductName.Text = Properties.Resources.ProductName;
-            lblVersion.Text = "版本：" + Application.ProductVersion;
+            lblVersion.Text = "版本：" + typeof(AboutForm).Assembly.GetName().Version;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
