@@ -160,6 +160,41 @@ namespace SymGraph.Tests
             }
         }
 
+        /// <summary>Mono's message box paints its text itself: it is read from the box's fields.</summary>
+        public static string MessageText(Form box)
+        {
+            return string.Join("|", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(f => f.GetValue(box)).OfType<string>());
+        }
+
+        /// <summary>
+        /// Runs act with an xdg-open first on PATH that records its argument, and returns what it
+        /// was given ("" when nothing was opened within five seconds).
+        /// </summary>
+        public static string Opened(Action act)
+        {
+            string bin = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string opened = Path.Combine(bin, "opened");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                act();
+                for (int i = 0; i < 100 && !File.Exists(opened); i++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                }
+                return File.Exists(opened) ? File.ReadAllText(opened).Trim() : "";
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(bin, true);
+            }
+        }
+
         public ToolStripComboBox Combo(string name) { return (ToolStripComboBox)Item(name); }
 
         public int AxisX { get { return Get<int>("m_AxisX"); } }

@@ -99,7 +99,7 @@ namespace SymGraph.Tests
                     dialog.Controls.Find("textBoxRegCode", true)[0].Text = code;
                     Driver.Answer("MessageBox", box =>
                     {
-                        message = string.Join("|", box.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Select(f => f.GetValue(box)).OfType<string>());
+                        message = Driver.MessageText(box);
                         Driver.Press(box, "OK");
                         Driver.Answer("RegisterSoftwareForm", form => Driver.Press(form, "取消"));
                     });
@@ -205,35 +205,16 @@ namespace SymGraph.Tests
             int port = FreePort();
             SetProductValue("MainPage", "http://127.0.0.1:" + port);
             StartServer(port, "9.9");
-            string bin = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            string opened = Path.Combine(bin, "opened");
-            Directory.CreateDirectory(bin);
-            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
-            Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
             bool hidden = false;
-            try
+            string opened = Driver.Opened(() => RunProgram(main =>
             {
-                RunProgram(main =>
-                {
-                    Control tip = main.Controls.Find("panelNewVersionTip", true)[0];
-                    Driver.Call(main.Controls.Find("lblGotoWebSite", true)[0], "OnClick", EventArgs.Empty);
-                    Driver.Call(main.Controls.Find("pbCloseVerstionTip", true)[0], "OnClick", EventArgs.Empty);
-                    hidden = tip.Visible == false;
-                });
-                for (int i = 0; i < 100 && !File.Exists(opened); i++)
-                {
-                    Thread.Sleep(50);
-                }
-                Assert.True(hidden);
-                Assert.Equal("http://127.0.0.1:" + port, File.ReadAllText(opened).Trim());
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-                Directory.Delete(bin, true);
-            }
+                Control tip = main.Controls.Find("panelNewVersionTip", true)[0];
+                Driver.Call(main.Controls.Find("lblGotoWebSite", true)[0], "OnClick", EventArgs.Empty);
+                Driver.Call(main.Controls.Find("pbCloseVerstionTip", true)[0], "OnClick", EventArgs.Empty);
+                hidden = tip.Visible == false;
+            }));
+            Assert.True(hidden);
+            Assert.Equal("http://127.0.0.1:" + port, opened);
         }
     }
 }

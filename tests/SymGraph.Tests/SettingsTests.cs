@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -238,42 +237,21 @@ namespace SymGraph.Tests
         [Fact]
         public void UserGuideOpensTheHelpPageOrSaysItIsMissing()
         {
-            string bin = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            string opened = Path.Combine(bin, "opened");
-            Directory.CreateDirectory(bin);
-            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
-            try
+            using (Driver app = new Driver())
             {
-                using (Driver app = new Driver())
-                {
-                    Directory.CreateDirectory(Path.GetDirectoryName(HelpPage));
-                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "help", "index.htm"), HelpPage, true);
-                    app.Click("toolHelpMenuUserGuide");
-                    for (int i = 0; i < 100 && !File.Exists(opened); i++)
-                    {
-                        Thread.Sleep(50);
-                    }
-                    Assert.Equal(HelpPage, File.ReadAllText(opened).Trim());
+                Directory.CreateDirectory(Path.GetDirectoryName(HelpPage));
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "help", "index.htm"), HelpPage, true);
+                Assert.Equal(HelpPage, Driver.Opened(() => app.Click("toolHelpMenuUserGuide")));
 
-                    File.Delete(HelpPage);
-                    string message = null;
-                    Driver.Answer("MessageBox", box =>
-                    {
-                        // Mono's message box paints its text itself: it is read from the box's fields.
-                        message = string.Join("|", box.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Select(f => f.GetValue(box)).OfType<string>());
-                        box.Close();
-                    });
-                    app.Click("toolHelpMenuUserGuide");
-                    Assert.Contains("帮助文件不存在。", message ?? "");
-                }
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-                Directory.Delete(bin, true);
+                File.Delete(HelpPage);
+                string message = null;
+                Driver.Answer("MessageBox", box =>
+                {
+                    message = Driver.MessageText(box);
+                    box.Close();
+                });
+                app.Click("toolHelpMenuUserGuide");
+                Assert.Contains("帮助文件不存在。", message ?? "");
             }
         }
     }
