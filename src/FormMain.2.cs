@@ -75,6 +75,7 @@ namespace SymGraph
 			// half a pixel.
 			theGraphics.DrawImage(bmpTransparent, drect,sx,sy,swd,shi,
 								  GraphicsUnit.Pixel);
+			theGraphics.Dispose();
 			bmpTransparent.Dispose();		
 			GC.Collect();
 		}
@@ -95,6 +96,7 @@ namespace SymGraph
 			// Unlike DrawImageToImage this stretches the whole source to fill the destination,
 			// ignoring aspect ratio, and keeps the background opaque.
 			g.DrawImage(srcBmp, destRect, 0, 0, srcWidth, srcHeight, GraphicsUnit.Pixel);
+			g.Dispose();
 		}
 
 		/// <summary>
@@ -188,6 +190,7 @@ namespace SymGraph
 
 					graph.DrawLine(graypen, startx, starty, endx, endy);
 				} while (startx < ImgWidth);
+				graypen.Dispose();
 				#endregion
 			}
 
@@ -214,6 +217,7 @@ namespace SymGraph
 
 				grphpath.AddLine(startx, starty, endx, endy);
 				graph.DrawPath(redpen, grphpath);
+				grphpath.Dispose();
 
 				grphpath = new GraphicsPath();
 				startx = 0;
@@ -225,6 +229,8 @@ namespace SymGraph
 
 				grphpath.AddLine(startx, starty, endx, endy);
 				graph.DrawPath(redpen, grphpath);
+				grphpath.Dispose();
+				redpen.Dispose();
 
 				#endregion
 			}
@@ -306,6 +312,7 @@ namespace SymGraph
                     
 					graph.DrawLine(graypen, startx, starty, endx, endy);
 				} while (startx < ImgWidth);
+				graypen.Dispose();
 				#endregion
 			}
 
@@ -328,6 +335,7 @@ namespace SymGraph
                 
 				grphpath.AddLine(startx, starty, endx, endy);
 				graph.DrawPath(redpen, grphpath);
+				grphpath.Dispose();
 
 				grphpath = new GraphicsPath();
 				startx = 0;
@@ -337,6 +345,8 @@ namespace SymGraph
 
 				grphpath.AddLine(startx, starty, endx, endy);
 				graph.DrawPath(redpen, grphpath);
+				grphpath.Dispose();
+				redpen.Dispose();
 
 				#endregion
 			}

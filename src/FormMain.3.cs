@@ -440,11 +440,10 @@ namespace SymGraph
             {
                 rowCount = 2 * rowInputCount;
                 colCount = 2 * colInputCount;
-                // Integer division happens before the assignment to double, so the step is
-                // truncated to whole pixels. A count of 0 from an empty or non-numeric box throws
-                // DivideByZeroException here.
-                xOffset = (m_AxisX - curClickPoint.X) / colInputCount;
-                yOffset = (m_AxisY - curClickPoint.Y) / rowInputCount;
+                // The step keeps its fraction of a pixel. A count of 0 from an empty or
+                // non-numeric box gives no cells, so the infinite step is never used.
+                xOffset = (m_AxisX - curClickPoint.X) / (double)colInputCount;
+                yOffset = (m_AxisY - curClickPoint.Y) / (double)rowInputCount;
             }
             else if (m_LayoutMode == LayoutMode_UpRightRR || m_LayoutMode == LayoutMode_DownLeftRR || m_LayoutMode == LayoutMode_QuarterRR)
             {
@@ -645,8 +644,8 @@ namespace SymGraph
         }
 
         /// <summary>
-        /// Any string Convert.ToDecimal accepts counts as a number, so callers converting to int
-        /// can still throw for fractional or very large values.
+        /// Any string Convert.ToDecimal accepts counts as a number; the count readers below keep
+        /// its whole part, and can still throw for very large values.
         /// </summary>
         public bool StrIsNumber(string Str)
         {
@@ -668,7 +667,7 @@ namespace SymGraph
             string txt = this.toolCBSymCount1.Text.Trim();
             if (StrIsNumber(txt))
             {
-                count = Convert.ToInt32(txt);
+                count = (int)Convert.ToDecimal(txt);
             }
             return count;
         }
@@ -679,7 +678,7 @@ namespace SymGraph
             string txt = cb.Text.Trim();
             if (StrIsNumber(txt))
             {
-                count = Convert.ToInt32(txt);
+                count = (int)Convert.ToDecimal(txt);
             }
             return count;
         }
@@ -690,7 +689,7 @@ namespace SymGraph
             string txt = this.toolCBEdgeCount.Text.Trim();
             if (StrIsNumber(txt))
             {
-                count = Convert.ToInt32(txt);
+                count = (int)Convert.ToDecimal(txt);
             }
             return count;
         }

@@ -57,9 +57,9 @@ namespace SymGraph
                 // then pass through the two chord ends.
                 double num8 = (180.0 - Math.Abs(num4)) / 2.0;
                 double num9 = num * Math.Sin(num8 * 3.1415926535897931 / 180.0);
-                // The bisector is the plain average of the raw start and end angles, taken before
-                // normalisation.
-                double angle3 = (num2 + num3) / 2.0;
+                // The bisector is the start angle plus half the normalised sweep, so it points into
+                // the arc that is drawn.
+                double angle3 = num2 + num4 / 2.0;
                 double num10 = 2.0 * num9 * Math.Cos(angle3 * 3.1415926535897931 / 180.0);
                 double num11 = 2.0 * num9 * Math.Sin(angle3 * 3.1415926535897931 / 180.0);
                 Point p4 = new Point((int)((double)p1.X + num10), (int)((double)p1.Y + num11));
@@ -331,8 +331,13 @@ namespace SymGraph
                 double num = Math.Sqrt(Math.Pow((double)(point2.X - point.X), 2.0) + Math.Pow((double)(point2.Y - point.Y), 2.0));
                 double num2 = Math.Sqrt(Math.Pow((double)(point3.X - point.X), 2.0) + Math.Pow((double)(point3.Y - point.Y), 2.0));
                 // Solves x²/a² + y²/b² = 1 for b, with a = num2, so the ellipse passes through
-                // point2. When |point2.X - point.X| equals num2 the denominator is zero.
+                // point2. When num2 is not larger than |point2.X - point.X| no such ellipse exists
+                // and nothing is drawn.
                 double num3 = Math.Sqrt((double)(point2.Y - point.Y) * (double)(point2.Y - point.Y) * num2 * num2 / (num2 * num2 - (double)(point2.X - point.X) * (double)(point2.X - point.X)));
+                if (double.IsNaN(num3) || double.IsInfinity(num3))
+                {
+                    return;
+                }
                 Point point4 = new Point((int)((double)point.X - num2), (int)((double)point.Y - num3));
                 Point point5 = new Point((int)((double)point.X + num2), (int)((double)point.Y + num3));
                 Rectangle rectangle = MakeRectangle(point4, point5);
@@ -386,6 +391,8 @@ namespace SymGraph
                         graphicsPath.AddLine(p3, point);
                         SolidBrush brush = new SolidBrush(Color.Red);
                         g.FillPath(brush, graphicsPath);
+                        brush.Dispose();
+                        graphicsPath.Dispose();
                         g.DrawLine(pen, point, point2);
                         g.DrawLine(pen, point, p3);
                     }
@@ -450,6 +457,8 @@ namespace SymGraph
 			stringFormat.Alignment = StringAlignment.Near;
 			SolidBrush brush = new SolidBrush(Color.Black);
 			g.DrawString(text, this.Font, brush, point, stringFormat);
+			brush.Dispose();
+			stringFormat.Dispose();
 		}
 
 		/// <summary>

@@ -731,28 +731,28 @@ namespace SymGraph
             switch (btnTag)
             {
                 case SymMode_HRRSym:
-                    toolBtnHRRSym.Checked = false;
-                    break;
-                case SymMode_HGridSym:
                     toolBtnHGridSym.Checked = false;
                     break;
-                case SymMode_ORRSym:
-                    toolBtnORRSym.Checked = false;
+                case SymMode_HGridSym:
+                    toolBtnHRRSym.Checked = false;
                     break;
-                case SymMode_OGridSym:
+                case SymMode_ORRSym:
                     toolBtnOGridSym.Checked = false;
                     break;
-                case SymMode_VRRSym:
-                    toolBtnVRRSym.Checked = false;
+                case SymMode_OGridSym:
+                    toolBtnORRSym.Checked = false;
                     break;
-                case SymMode_VGridSym:
+                case SymMode_VRRSym:
                     toolBtnVGridSym.Checked = false;
                     break;
+                case SymMode_VGridSym:
+                    toolBtnVRRSym.Checked = false;
+                    break;
                 case SymMode_RadialRing:
-                    toolBtnRadialRingSym.Checked = false;
+                    toolBtnGridSym.Checked = false;
                     break;
                 case SymMode_Grid:
-                    toolBtnGridSym.Checked = false;
+                    toolBtnRadialRingSym.Checked = false;
                     break;
             }
             // Both count boxes are given their first entry when empty, so the symmetry counts
@@ -802,6 +802,9 @@ namespace SymGraph
             // comes from the StringFormat; subtracting half the font height centres it vertically
             // on m_AxisY.
             m_CanvasGraphics.DrawString("A", drawFont, drawBrush, new PointF(m_AxisX, m_AxisY - drawFont.Height / 2), drawFormat);
+            drawFont.Dispose();
+            drawBrush.Dispose();
+            drawFormat.Dispose();
         }
 
         //保存按钮被按下
@@ -861,10 +864,11 @@ namespace SymGraph
                     bitmap.Save(filePath, format);
                     saveSucc = true;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
 
                     saveSucc = false;
+                    MessageBox.Show("保存图形失败：" + ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 if (saveSucc)
                 {
@@ -921,6 +925,7 @@ namespace SymGraph
                 // returned image.
                 DrawUnregisterStamp(ref g);
             }
+            g.Dispose();
             return bitmap;
         }
 
@@ -946,6 +951,7 @@ namespace SymGraph
             {
                 DrawUnregisterStamp(ref g);
             }
+            g.Dispose();
             return bitmap;
         }
 

@@ -43,6 +43,9 @@ namespace SymGraph
             g.RotateTransform((float)(angle * 180 / Math.PI));
             g.DrawString(lienLengthStr, drawFont, drawBrush, new PointF(0, 0), drawFormat);
             g.ResetTransform();
+            drawFont.Dispose();
+            drawFormat.Dispose();
+            drawBrush.Dispose();
         }
         //根据背景格子的像素宽度和世界宽度计算两个点的实际距离
         private float GetLineWorldDistance(Point p1, Point p2)
@@ -125,6 +128,7 @@ namespace SymGraph
                     g.DrawLine(pen, curP1, curP2);
                 }
             }
+            penDash.Dispose();
         }
 
         /// <summary>
@@ -169,6 +173,7 @@ namespace SymGraph
                     p2 = curP3;
                 }
             }
+            penDash.Dispose();
         }
 
         /// <summary>
@@ -184,8 +189,9 @@ namespace SymGraph
             //计算斜线与水平面的夹角
             double A = GetAngle2(p1, p2);
             //计算水平投影长度
-            long deltaX = Math.Abs(p3.X - p1.X);
-            long deltaY = Math.Abs(p3.Y - p1.Y);
+            // Signed offsets, with Y counted upwards, so p3 may lie on any side of p1.
+            long deltaX = p3.X - p1.X;
+            long deltaY = p1.Y - p3.Y;
             //求出以deltaY为直角的直角三角形
             double y1 = deltaX * Math.Tan(A);
             double y2 = deltaY + y1;
@@ -815,6 +821,7 @@ namespace SymGraph
                     g.DrawLine(pen, p4, p1);
                 }
             }
+            penDash.Dispose();
         }
 
         /// <summary>

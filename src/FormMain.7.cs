@@ -595,7 +595,7 @@ namespace SymGraph
                 colorSelectDlg.ShowDialog();
 
                 AddOneColorToColorComboBox(cbBox, colorSelectDlg.Color, colorList);
-                cbBox.SelectedIndex = 1;
+                cbBox.SelectedIndex = cbBox.Items.IndexOf(colorSelectDlg.Color.ToArgb());
             }
             // Pen and brush previews depend on the selected colors, so the style list is rebuilt
             // after every color change.

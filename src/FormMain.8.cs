@@ -51,11 +51,12 @@ namespace SymGraph
             string localVersion = Program.GetProductRegisterKeyValue(Resources.RegKeyName_Version);
 
             // 比较。
-            if (version.CompareTo(localVersion) > 0)
+            Version newest, local;
+            if (Version.TryParse(version, out newest) && Version.TryParse(localVersion, out local) ? newest > local : version.CompareTo(localVersion) > 0)
             {
-                // Shown only when the newest version sorts after the local one as strings,
-                // compared character by character, not as numbers. A null local value always sorts
-                // lower, so the panel is shown.
+                // Two version numbers are compared part by part as numbers, so 1.10 is newer than
+                // 1.9. Anything else is compared as text; an empty local value always sorts lower,
+                // so the panel is shown.
                 panelNewVersionTip.Visible = true;
             }
         }

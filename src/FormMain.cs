@@ -220,14 +220,13 @@ namespace SymGraph
         private Point m_PanCanvasLastMousePoint = new Point();
         private Cursor m_CanvasCursorBeforePan;//鼠标此处对象只存储面板拖动前的cursor,以便拖动后仍可以使用该cursor
         /// <summary>
-        /// The cursor files are loaded from a res folder under the current working directory when
-        /// the form is created, so the form cannot be constructed if these files are missing from
-        /// that folder.
+        /// The cursor files are loaded from the res folder beside the executable when the form is
+        /// created, so the form cannot be constructed if these files are missing from that folder.
         /// </summary>
-        private Cursor m_CanvasCusorPanning = new Cursor(System.Environment.CurrentDirectory + "\\res\\pan.cur");
-        private Cursor m_CanvasCusorDrawing = new Cursor(System.Environment.CurrentDirectory + "\\res\\cross.cur");
-        private Cursor m_CanvasCusorFillColor = new Cursor(System.Environment.CurrentDirectory + "\\res\\fillcolor.cur");
-        private Cursor m_CanvasCusorPencil = new Cursor(System.Environment.CurrentDirectory + "\\res\\pencil.cur");
+        private Cursor m_CanvasCusorPanning = new Cursor(Application.StartupPath + "\\res\\pan.cur");
+        private Cursor m_CanvasCusorDrawing = new Cursor(Application.StartupPath + "\\res\\cross.cur");
+        private Cursor m_CanvasCusorFillColor = new Cursor(Application.StartupPath + "\\res\\fillcolor.cur");
+        private Cursor m_CanvasCusorPencil = new Cursor(Application.StartupPath + "\\res\\pencil.cur");
 
         //绘图用画笔与画刷的初始化
         private Dictionary<int, Color> m_LineColors = new Dictionary<int, Color>();//这个词典中字段表示画线颜色 每一个关键词对应的画笔颜色为该关键词除以１０

@@ -47,6 +47,8 @@ namespace SymGraph.Tests
             yield return new object[] { "toolMenuItemSmallArc", false, Pts(-60, -60, -20, -60, -60, -100), Pts(-32, -88), Pts(-88, -32) };
             yield return new object[] { "toolMenuItemSmallConcentricArc", false, Pts(-60, -60, -20, -60, -60, -100), Pts(-32, -88), Pts(-40, -60) };
             yield return new object[] { "toolMenuItemDoubleConcentricArc", false, Pts(-60, -60, -20, -60, -60, -100), Pts(-32, -88, -48, -72), Pts(-40, -60) };
+            // Ends either side of the left horizontal: the second arc lies across the chord.
+            yield return new object[] { "toolMenuItemDoubleConcentricArc", false, Pts(-60, -60, -95, -40, -95, -80), Pts(-100, -60, -89, -60), Pts(-70, -60) };
             yield return new object[] { "toolMenuItemDoubleFanRing", false, Pts(-60, -60, -20, -60, -60, -100), Pts(-48, -72, -40, -60), Pts(-88, -32) };
             yield return new object[] { "toolMenuItemDoubleLargeFanRing", false, Pts(-60, -60, -20, -60, -60, -100), Pts(-88, -32, -40, -60), Pts() };
             yield return new object[] { "toolMenuItemSmallFan", false, Pts(-60, -60, -20, -60, -60, -100), Pts(-32, -88, -40, -60), Pts(-88, -32) };
@@ -144,6 +146,29 @@ namespace SymGraph.Tests
                 // Parallel move keeps every copy's size; gradual reduce shrinks them towards the axes.
                 Assert.Single(moved.Select(l => Radius(l)).Distinct());
                 Assert.True(reduced.Select(l => Radius(l)).Distinct().Count() > 1);
+            }
+        }
+
+        [Fact]
+        public void LayoutStepsKeepTheirFractionAndOddCountBoxesDoNotStopTheClick()
+        {
+            using (Driver app = Start())
+            {
+                app.Click("toolBtnGridSym");
+                app.Click("toolBtnCenterArrayMove");
+                app.Combo("toolCBSymCount1").Text = "1.5";
+                app.Combo("toolCBSymCount2").Text = "9";
+                app.Click("toolBtnCircle");
+                app.Drag(app.At(-140, -100), app.At(-130, -100));
+                object[,] cells = (object[,])app.Actions.Last()["Points"];
+                Assert.Equal(2, cells.GetLength(0));
+                Assert.Equal(18, cells.GetLength(1));
+                // Nine steps of 140/9 px reach the axis, so the ninth copy is one step short of it.
+                Assert.Equal(app.AxisX - 16, ((List<Point>)cells[0, 8])[0].X);
+
+                app.Combo("toolCBSymCount2").Text = "";
+                app.Drag(app.At(-140, -100), app.At(-130, -100));
+                Assert.Empty(Copies(app));
             }
         }
 

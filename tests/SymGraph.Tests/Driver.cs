@@ -30,6 +30,17 @@ namespace SymGraph.Tests
         /// </summary>
         public static readonly string ConfigPath = Path.Combine(Application.StartupPath, "config.ini");
 
+        /// <summary>The cursors are read from res beside the exe too, so the shipped ones are put there.</summary>
+        static Driver()
+        {
+            string res = Path.Combine(Application.StartupPath, "res");
+            Directory.CreateDirectory(res);
+            foreach (string cursor in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "res")))
+            {
+                File.Copy(cursor, Path.Combine(res, Path.GetFileName(cursor)), true);
+            }
+        }
+
         public Driver() : this(true)
         {
         }
@@ -117,9 +128,10 @@ namespace SymGraph.Tests
 
         /// <summary>
         /// Answers the next modal dialog whose type name contains typeName: a timer on this
-        /// thread runs while the dialog's own loop does, and hands the dialog to answer.
+        /// thread runs while the dialog's own loop does, and hands the dialog to answer. Disposing
+        /// the returned timer stops waiting.
         /// </summary>
-        public static void Answer(string typeName, Action<Form> answer)
+        public static Timer Answer(string typeName, Action<Form> answer)
         {
             Timer timer = new Timer();
             timer.Interval = 100;
@@ -140,6 +152,7 @@ namespace SymGraph.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>Clicks the button with this text on a dialog (a message box's Yes, No, Cancel).</summary>

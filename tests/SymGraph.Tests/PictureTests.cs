@@ -127,15 +127,25 @@ namespace SymGraph.Tests
                 Line(app, -60);
                 string title = app.Form.Text;
                 string path = TempFile(extension);
-                SaveTo(app, path);
+                string message = null;
+                using (Driver.Answer("MessageBox", box =>
+                {
+                    message = Driver.MessageText(box);
+                    Driver.Press(box, "OK");
+                }))
+                {
+                    SaveTo(app, path);
+                }
                 if (magic == null)
                 {
+                    Assert.Contains("保存图形失败", message ?? "");
                     Assert.False(File.Exists(path));
                     Assert.Equal(title, app.Form.Text);
                     Assert.True(app.Item("toolBtnSaveGraph").Enabled);
                 }
                 else
                 {
+                    Assert.Null(message);
                     Assert.Equal(magic, File.ReadAllBytes(path).Take(magic.Length).ToArray());
                     File.Delete(path);
                 }

@@ -177,15 +177,16 @@ namespace SymGraph.Tests
         }
 
         [Theory]
-        [InlineData("2.0", true)]
-        [InlineData("1.0", false)]
-        [InlineData("0.9", false)]
-        [InlineData(null, false)] // no server answers
-        public void StartShowsTheTipOnlyForANewerVersionAndReportsTheMachineCode(string newest, bool shown)
+        [InlineData("2.0", "1.0", true)]
+        [InlineData("1.0", "1.0", false)]
+        [InlineData("0.9", "1.0", false)]
+        [InlineData("1.10", "1.9", true)] // compared as numbers, not as text
+        [InlineData(null, "1.0", false)] // no server answers
+        public void StartShowsTheTipOnlyForANewerVersionAndReportsTheMachineCode(string newest, string local, bool shown)
         {
             int port = FreePort();
             SetProductValue("MainPage", "http://127.0.0.1:" + port);
-            SetProductValue("Version", "1.0");
+            SetProductValue("Version", local);
             if (newest != null)
             {
                 StartServer(port, newest);

@@ -232,6 +232,39 @@ namespace SymGraph.Tests
             }
         }
 
+        /// <summary>
+        /// A colour dialog that returns its colour as chosen without showing itself (Mono's own
+        /// dialog form is dropped, as it cannot be answered from inside the test).
+        /// </summary>
+        sealed class ChosenColour : ColorDialog
+        {
+            public ChosenColour(Color color)
+            {
+                Color = color;
+                typeof(CommonDialog).GetField("form", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(this, null);
+            }
+
+            protected override bool RunDialog(IntPtr hwndOwner)
+            {
+                return true;
+            }
+        }
+
+        [Fact]
+        public void ACustomPickOfAListedColourSelectsThatColour()
+        {
+            using (Driver app = new Driver())
+            {
+                Color red = Color.FromArgb(255, 0, 0);
+                app.Set("colorSelectDlg", new ChosenColour(red));
+                ToolStripComboBox box = app.Combo("toolCBLineColor");
+                int count = box.Items.Count;
+                box.SelectedIndex = 0;
+                Assert.Equal(count, box.Items.Count);
+                Assert.Equal(red.ToArgb(), Convert.ToInt32(box.SelectedItem));
+            }
+        }
+
         static readonly string HelpPage = Path.Combine(Application.StartupPath, "help", "index.htm");
 
         [Fact]

@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.IO;
 using Xunit;
 
 namespace SymGraph.Tests
@@ -8,7 +10,19 @@ namespace SymGraph.Tests
         [Fact]
         public void MainWindowShowsCanvasWithAxesAndGrid()
         {
-            using (Driver app = new Driver())
+            // Started from another folder, as from a shortcut: the cursors are still found.
+            string folder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetTempPath();
+            Driver started;
+            try
+            {
+                started = new Driver();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = folder;
+            }
+            using (Driver app = started)
             {
                 Assert.True(app.Canvas.Visible);
                 Assert.True(app.Form.Controls.Contains(app.Control("panelCanvas")));
