@@ -532,13 +532,16 @@ namespace SymGraph
             {
                 StringFormat format = new StringFormat();
                 format.Alignment = StringAlignment.Near;
-                e.Graphics.DrawString("自定义...", this.Font, new SolidBrush(Color.Black), x, y, format);
+                e.Graphics.DrawString("自定义...", this.Font, Brushes.Black, x, y, format);
+                format.Dispose();
             }
             else
             {
                 Color objColor = colorList[colorValue];
                 rect.Inflate(-1, -1);
-                e.Graphics.FillRectangle(new SolidBrush(objColor), rect);
+                SolidBrush brush = new SolidBrush(objColor);
+                e.Graphics.FillRectangle(brush, rect);
+                brush.Dispose();
             }
             e.DrawFocusRectangle();
         }

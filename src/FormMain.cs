@@ -565,7 +565,7 @@ namespace SymGraph
             StopX = m_CanvasWidth;
             StopY = StartY;
             m_CanvasGraphics.DrawLine(coordPen, StartX, StartY, StopX, StopY);
-
+            coordPen.Dispose();
 
         }
 
@@ -786,6 +786,7 @@ namespace SymGraph
             m_BackgroundBmp = new Bitmap(Width, Height);
             Graphics g = Graphics.FromImage(m_BackgroundBmp);
             g.Clear(m_BackgroundColor);//背景色
+            g.Dispose();
             DrawBackgroundGridAxisToBmp(ref m_BackgroundBmp, m_bDisplayAxis, m_bDisplayGrid);//背景网格和坐标系
             m_BackgroundBmp.MakeTransparent();//设置背景图片为透明的
         }
@@ -805,6 +806,7 @@ namespace SymGraph
             m_CanvasBmp = new Bitmap(Width, Height);
             Graphics g = Graphics.FromImage(m_CanvasBmp);
             g.Clear(m_BackgroundColor);
+            g.Dispose();
         }
         /// <summary>
         /// 创建绘图图片
@@ -838,6 +840,7 @@ namespace SymGraph
             // The new drawing bitmap is filled with the background colour and is not made
             // transparent, unlike InitCanvasAndDrawingBmp.
             g.Clear(m_BackgroundColor);//背景色
+            g.Dispose();
 
             //恢复原来的图形
             if (TempBmp != null)
