@@ -79,7 +79,7 @@ namespace SymGraph
         /// <summary>
         /// 保存配置项到config.ini配置文件
         /// </summary>
-        private void SaveConfigItemsToInitFile()
+        private void SaveConfigItemsToIniFile()
         {
             string fileName = Application.StartupPath + "\\config.ini";
 
@@ -272,7 +272,7 @@ namespace SymGraph
             // the edited values rather than the loaded ones.
             GetItemValuesFromControls();
 
-            SaveConfigItemsToInitFile();
+            SaveConfigItemsToIniFile();
 
             m_Parent.SetConfigItemValues(ref m_ConfigItems, true);
 

@@ -710,7 +710,7 @@ namespace SymGraph
 		/// <summary>
 		/// 获取雷达圈对称点
 		/// </summary>
-		private Point GetRingRadialSymPoint(Point point, int layoutMode, int ringCount, int dirCount,int ringNumber,int dirNumber, double dirAngleOffset,double radiuOffset)
+		private Point GetRingRadialSymPoint(Point point, int layoutMode, int ringCount, int dirCount,int ringNumber,int dirNumber, double dirAngleOffset,double radiusOffset)
 		{
 			double angle, angle1, angle2 = 0, angle3;
 			double radius, radius1, radius2 = 0, radius3;
@@ -761,10 +761,10 @@ namespace SymGraph
 					}
 				}
 
-				radius1 = radiuOffset;
+				radius1 = radiusOffset;
 
 				// Rings step inwards from the clicked radius and the outer half mirrors the index.
-				// For ringCount 4, radius 100 and radiuOffset 10, rings 0..3 get 100, 90, 90, 100.
+				// For ringCount 4, radius 100 and radiusOffset 10, rings 0..3 get 100, 90, 90, 100.
 				// A large offset makes radius2 negative, which puts the point on the opposite side
 				// of the centre.
 				if (ringNumber < ringCount / 2)
@@ -902,7 +902,7 @@ namespace SymGraph
 					}
 				}
 
-				radius1 = radiuOffset;
+				radius1 = radiusOffset;
 
 				if ( ringNumber < ringCount / 2 )
 				{
@@ -1082,7 +1082,7 @@ namespace SymGraph
 //------------------------------------------------------------------------
 //------------------------------------------------------------------------
 
-        #region DRawing Event Handling
+        #region Drawing Event Handling
         /// <summary>
 		/// 鼠标按下
 		/// </summary>
@@ -1095,7 +1095,7 @@ namespace SymGraph
 			{
                 //画布平移
                 m_CanvasCursorBeforePan = pbCanvas.Cursor;
-				pbCanvas.Cursor = m_CanvasCusorPanning;
+				pbCanvas.Cursor = m_CanvasCursorPanning;
 				m_PanCanvasLastMousePoint.X	= Control.MousePosition.X;
 				m_PanCanvasLastMousePoint.Y = Control.MousePosition.Y;
 			}
@@ -1272,7 +1272,7 @@ namespace SymGraph
             int edgecount = 0;
             if (m_DrawingMode == DrawMode_RegularPoly)//正多边形
             {
-                edgecount = GetRagularPolygonEdgeCount();
+                edgecount = GetRegularPolygonEdgeCount();
             }
             else if (m_DrawingMode == DrawMode_RegularTriangle)//正三角形
             {

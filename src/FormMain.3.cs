@@ -541,7 +541,7 @@ namespace SymGraph
                 int edgeCount = 0;
                 if (m_DrawingMode == DrawMode_RegularPoly)
                 {
-                    edgeCount = GetRagularPolygonEdgeCount();
+                    edgeCount = GetRegularPolygonEdgeCount();
                 }
                 else if (m_DrawingMode == DrawMode_RegularTriangle)
                 {
@@ -683,7 +683,7 @@ namespace SymGraph
             return count;
         }
 
-        private int GetRagularPolygonEdgeCount()
+        private int GetRegularPolygonEdgeCount()
         {
             int count = 0;
             string txt = this.toolCBEdgeCount.Text.Trim();

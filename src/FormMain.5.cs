@@ -158,7 +158,7 @@ namespace SymGraph
 
             CreateCanvasBmp(m_CanvasWidth, m_CanvasHeight);
             CreateBackgroundBmp(m_CanvasWidth, m_CanvasHeight);
-            // The true argument is passed here and false in ClearDrawimgCanvas. The difference
+            // The true argument is passed here and false in ClearDrawingCanvas. The difference
             // decides whether the drawing layer is rebuilt keeping content or left blank; only the
             // argument differs between the two paths.
             CreateDrawingBmp(m_CanvasWidth, m_CanvasHeight, true);
@@ -183,7 +183,7 @@ namespace SymGraph
         }
 
         //清除画布
-        private void ClearDrawimgCanvas(int width, int height)
+        private void ClearDrawingCanvas(int width, int height)
         {
             CreateCanvasBmp(width, height);
             CreateBackgroundBmp(width, height);
@@ -425,7 +425,7 @@ namespace SymGraph
                     DrawEllipse(ref g, m_CurPen, null, ref points, false);
                     break;
                 case DrawMode_RegularPoly:  //绘制正多边形
-                    edgeCnt = GetRagularPolygonEdgeCount();
+                    edgeCnt = GetRegularPolygonEdgeCount();
                     // A regular polygon needs at least three edges. Smaller counts from the
                     // edge-count box draw nothing.
                     if (edgeCnt > 2)
@@ -591,7 +591,7 @@ namespace SymGraph
             m_DrawingMode = _drawMode;
             m_DrawingModeName = _drawModeName;
             // The edge-count box is used only by the regular polygon mode. If it is empty, the
-            // first entry is selected so GetRagularPolygonEdgeCount has a value to read.
+            // first entry is selected so GetRegularPolygonEdgeCount has a value to read.
             if (_drawMode == DrawMode_RegularPoly)
             {
                 toolCBEdgeCount.Enabled = true;
@@ -613,11 +613,11 @@ namespace SymGraph
         {
             if (drawMode == DrawMode_FillColor)
             {
-                pbCanvas.Cursor = m_CanvasCusorFillColor;
+                pbCanvas.Cursor = m_CanvasCursorFillColor;
             }
             else if (drawMode == DrawMode_Pencil)
             {
-                pbCanvas.Cursor = m_CanvasCusorPencil;
+                pbCanvas.Cursor = m_CanvasCursorPencil;
             }
             else if (drawMode == DrawMode_Pointer)
             {
@@ -625,7 +625,7 @@ namespace SymGraph
             }
             else
             {
-                pbCanvas.Cursor = m_CanvasCusorDrawing;
+                pbCanvas.Cursor = m_CanvasCursorDrawing;
             }
         }
 

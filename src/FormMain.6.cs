@@ -28,7 +28,7 @@ namespace SymGraph
             }
             // The unit text is appended after the number. For example, a length of 2.5 in unit
             // "cm" is shown as "2.50cm".
-            string lienLengthStr = string.Format("{0:0.00}" + m_GridWorldUnit, lineLength);
+            string lineLengthStr = string.Format("{0:0.00}" + m_GridWorldUnit, lineLength);
             // The label is centred at the segment's midpoint. The integer division truncates it to
             // whole pixels.
             PointF pointWord = new PointF((p1.X + p2.X) / 2, (p1.Y + p2.Y) / 2);
@@ -41,7 +41,7 @@ namespace SymGraph
             // not rely on one afterwards.
             g.TranslateTransform(pointWord.X, pointWord.Y);
             g.RotateTransform((float)(angle * 180 / Math.PI));
-            g.DrawString(lienLengthStr, drawFont, drawBrush, new PointF(0, 0), drawFormat);
+            g.DrawString(lineLengthStr, drawFont, drawBrush, new PointF(0, 0), drawFormat);
             g.ResetTransform();
             drawFont.Dispose();
             drawFormat.Dispose();

@@ -1058,7 +1058,7 @@ namespace SymGraph
             return objColor;
         }
 
-        public void ReadConfigItemsFromInitFile(ref Hashtable configItems)
+        public void ReadConfigItemsFromIniFile(ref Hashtable configItems)
         {
             // The config file is read from the executable's folder, using the system ANSI code
             // page (Encoding.Default).

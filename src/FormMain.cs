@@ -223,10 +223,10 @@ namespace SymGraph
         /// The cursor files are loaded from the res folder beside the executable when the form is
         /// created, so the form cannot be constructed if these files are missing from that folder.
         /// </summary>
-        private Cursor m_CanvasCusorPanning = new Cursor(Application.StartupPath + "\\res\\pan.cur");
-        private Cursor m_CanvasCusorDrawing = new Cursor(Application.StartupPath + "\\res\\cross.cur");
-        private Cursor m_CanvasCusorFillColor = new Cursor(Application.StartupPath + "\\res\\fillcolor.cur");
-        private Cursor m_CanvasCusorPencil = new Cursor(Application.StartupPath + "\\res\\pencil.cur");
+        private Cursor m_CanvasCursorPanning = new Cursor(Application.StartupPath + "\\res\\pan.cur");
+        private Cursor m_CanvasCursorDrawing = new Cursor(Application.StartupPath + "\\res\\cross.cur");
+        private Cursor m_CanvasCursorFillColor = new Cursor(Application.StartupPath + "\\res\\fillcolor.cur");
+        private Cursor m_CanvasCursorPencil = new Cursor(Application.StartupPath + "\\res\\pencil.cur");
 
         //绘图用画笔与画刷的初始化
         private Dictionary<int, Color> m_LineColors = new Dictionary<int, Color>();//这个词典中字段表示画线颜色 每一个关键词对应的画笔颜色为该关键词除以１０
@@ -394,7 +394,7 @@ namespace SymGraph
             InitializeComponent();
 
             this.Text = this.m_MainWinTitle;
-            ReadConfigItemsFromInitFile(ref m_ConfigItems);
+            ReadConfigItemsFromIniFile(ref m_ConfigItems);
             SetConfigItemValues(ref m_ConfigItems, false);
             
             //initial Canvas and drawing graphics bitmap 初始化画布和绘图图片
