@@ -13,81 +13,79 @@ namespace SymGraph
 	{
         private void DrawBasicCircleArc(ref Graphics g, Pen pen, Brush brush, Point p1, Point p2, Point p3, int ArcType, bool isFan, bool drawDoubleArc, bool drawing)
         {
-            double num = Math.Sqrt(Math.Pow((double)(p2.X - p1.X), 2.0) + Math.Pow((double)(p2.Y - p1.Y), 2.0));
-            double angle = this.GetAngle(p1, p2);
+            double radius = Math.Sqrt(Math.Pow(p2.X - p1.X, 2.0) + Math.Pow(p2.Y - p1.Y, 2.0));
+            double startRadians = this.GetAngle(p1, p2);
             // GetAngle returns radians with Y pointing down, so angles grow clockwise on screen;
             // converting to degrees here matches what Graphics.DrawArc expects for its start and
             // sweep.
-            double num2 = angle * 180.0 / 3.1415926535897931;
-            double angle2 = this.GetAngle(p1, p3);
-            double num3 = angle2 * 180.0 / 3.1415926535897931;
-            double num4 = num3 - num2;
+            double startDegrees = startRadians * 180.0 / Math.PI;
+            double endRadians = this.GetAngle(p1, p3);
+            double endDegrees = endRadians * 180.0 / Math.PI;
+            double sweepDegrees = endDegrees - startDegrees;
             // The bounding square of the circle centred on p1, with radius equal to the distance
             // from p1 to p2.
-            Point point = new Point((int)((double)p1.X - num), (int)((double)p1.Y - num));
-            Point point2 = new Point((int)((double)p1.X + num), (int)((double)p1.Y + num));
-            Rectangle rectangle = MakeRectangle(point, point2);
-            // point3 is p3 pulled onto the circle along its own ray, so the arc and the sector's
+            Point topLeft = new Point((int)(p1.X - radius), (int)(p1.Y - radius));
+            Point bottomRight = new Point((int)(p1.X + radius), (int)(p1.Y + radius));
+            Rectangle arcRect = MakeRectangle(topLeft, bottomRight);
+            // arcEnd is p3 pulled onto the circle along its own ray, so the arc and the sector's
             // closing edge end at the radius, not at the mouse position.
-            int num5 = p1.X + (int)(num * Math.Cos(angle2));
-            int num6 = p1.Y + (int)(num * Math.Sin(angle2));
-            Point point3 = new Point(num5, num6);
+            Point arcEnd = new Point(p1.X + (int)(radius * Math.Cos(endRadians)), p1.Y + (int)(radius * Math.Sin(endRadians)));
             // Sweep normalisation: ArcType 1 keeps the arc at 180° or less and ArcType 2 keeps it
             // at 180° or more, by going the other way round the circle. For example, start 10° and
-            // end 350° give a sweep of 340°; num7 is 160, so with ArcType 1 the sweep becomes 160
+            // end 350° give a sweep of 340°; sweepOver180 is 160, so with ArcType 1 the sweep becomes 160
             // - 180 = -20°. The same logic is repeated in DrawArc1 and GetArcMidCoord and must
             // stay identical, or the label will not sit on the drawn arc.
-            double num7 = Math.Abs(num4) - 180.0;
-            if ((num7 > 0.0 && ArcType == 1) || (num7 < 0.0 && ArcType == 2))
+            double sweepOver180 = Math.Abs(sweepDegrees) - 180.0;
+            if ((sweepOver180 > 0.0 && ArcType == 1) || (sweepOver180 < 0.0 && ArcType == 2))
             {
-                if (num4 > 0.0)
+                if (sweepDegrees > 0.0)
                 {
-                    num4 = num7 - 180.0;
+                    sweepDegrees = sweepOver180 - 180.0;
                 }
                 else
                 {
-                    num4 = 180.0 - num7;
+                    sweepDegrees = 180.0 - sweepOver180;
                 }
             }
             if (drawDoubleArc)
             {
-                // The second arc's centre is p1 mirrored across the chord from p2 to point3, at a
+                // The second arc's centre is p1 mirrored across the chord from p2 to arcEnd, at a
                 // distance of 2·r·cos(sweep/2) along the bisector. For example, with r = 100 and a
-                // sweep of 90°, num8 is 45, num9 is 70.7, and the offset is 141.4. Both circles
+                // sweep of 90°, baseAngleDegrees is 45, chordDistance is 70.7, and the offset is 141.4. Both circles
                 // then pass through the two chord ends.
-                double num8 = (180.0 - Math.Abs(num4)) / 2.0;
-                double num9 = num * Math.Sin(num8 * 3.1415926535897931 / 180.0);
+                double baseAngleDegrees = (180.0 - Math.Abs(sweepDegrees)) / 2.0;
+                double chordDistance = radius * Math.Sin(baseAngleDegrees * Math.PI / 180.0);
                 // The bisector is the start angle plus half the normalised sweep, so it points into
                 // the arc that is drawn.
-                double angle3 = num2 + num4 / 2.0;
-                double num10 = 2.0 * num9 * Math.Cos(angle3 * 3.1415926535897931 / 180.0);
-                double num11 = 2.0 * num9 * Math.Sin(angle3 * 3.1415926535897931 / 180.0);
-                Point p4 = new Point((int)((double)p1.X + num10), (int)((double)p1.Y + num11));
+                double bisectorDegrees = startDegrees + sweepDegrees / 2.0;
+                double offsetX = 2.0 * chordDistance * Math.Cos(bisectorDegrees * Math.PI / 180.0);
+                double offsetY = 2.0 * chordDistance * Math.Sin(bisectorDegrees * Math.PI / 180.0);
+                Point mirroredCenter = new Point((int)(p1.X + offsetX), (int)(p1.Y + offsetY));
                 // drawing is false in the recursive call so the dashed guides and the angle label
                 // are drawn only once, for the main arc.
-                this.DrawBasicCircleArc(ref g, pen, brush, p4, p2, point3, ArcType, isFan, false, false);
+                this.DrawBasicCircleArc(ref g, pen, brush, mirroredCenter, p2, arcEnd, ArcType, isFan, false, false);
             }
             if (drawing)
             {
-                Pen pen2 = new Pen(Color.Black);
-                pen2.DashStyle = DashStyle.Custom;
-                pen2.DashPattern = new float[]
+                Pen guidePen = new Pen(Color.Black);
+                guidePen.DashStyle = DashStyle.Custom;
+                guidePen.DashPattern = new float[]
                 {
                     3f,
                     3f
                 };
-                g.DrawLine(pen2, p1, p2);
-                g.DrawLine(pen2, p1, p3);
+                g.DrawLine(guidePen, p1, p2);
+                g.DrawLine(guidePen, p1, p3);
                 this.DisplayLineLength(ref g, p1, p2);
-                g.DrawEllipse(pen2, rectangle);
-                PointF arcMidCoord = this.GetArcMidCoord(p1, num, num2, num3, ArcType);
-                string text = string.Format("{0:0.00}度", Math.Abs(num4));
-                this.DrawStringToPoint(ref g, arcMidCoord, text);
-                pen2.Dispose();
+                g.DrawEllipse(guidePen, arcRect);
+                PointF arcMidCoord = this.GetArcMidCoord(p1, radius, startDegrees, endDegrees, ArcType);
+                string label = string.Format("{0:0.00}度", Math.Abs(sweepDegrees));
+                this.DrawStringToPoint(ref g, arcMidCoord, label);
+                guidePen.Dispose();
             }
             // A zero sweep draws nothing. This skips the sector fill and DrawArc for a degenerate
             // arc.
-            if (Math.Abs(num4) > 0.0)
+            if (Math.Abs(sweepDegrees) > 0.0)
             {
                 if (isFan)
                 {
@@ -95,25 +93,25 @@ namespace SymGraph
                     {
                         // The fill path runs from the centre, out along the start radius, around
                         // the arc and back along the end radius, so the sector closes on p1.
-                        GraphicsPath graphicsPath = new GraphicsPath();
-                        graphicsPath.AddLine(p1, p2);
-                        graphicsPath.AddArc(rectangle, (float)num2, (float)num4);
-                        graphicsPath.AddLine(point3, p1);
-                        g.FillPath(brush, graphicsPath);
-                        graphicsPath.Dispose();
+                        GraphicsPath sectorPath = new GraphicsPath();
+                        sectorPath.AddLine(p1, p2);
+                        sectorPath.AddArc(arcRect, (float)startDegrees, (float)sweepDegrees);
+                        sectorPath.AddLine(arcEnd, p1);
+                        g.FillPath(brush, sectorPath);
+                        sectorPath.Dispose();
                     }
                     g.DrawLine(pen, p1, p2);
-                    g.DrawLine(pen, p1, point3);
+                    g.DrawLine(pen, p1, arcEnd);
                 }
-                g.DrawArc(pen, rectangle, (float)num2, (float)num4);
+                g.DrawArc(pen, arcRect, (float)startDegrees, (float)sweepDegrees);
             }
         }
 
         private void DrawArc(ref Graphics g, Pen pen, Brush brush, ref Point[] points, int ArcType, bool isFan, bool drawing)
 		{
-            Pen pen2 = new Pen(Color.Black);
-            pen2.DashStyle = DashStyle.Custom;
-            pen2.DashPattern = new float[]
+            Pen guidePen = new Pen(Color.Black);
+            guidePen.DashStyle = DashStyle.Custom;
+            guidePen.DashPattern = new float[]
             {
                 3f,
                 3f
@@ -122,20 +120,20 @@ namespace SymGraph
             {
                 if (drawing)
                 {
-                    Point p = points[0];
-                    Point p2 = points[1];
-                    g.DrawLine(pen2, p, p2);
-                    this.DisplayLineLength(ref g, p, p2);
+                    Point center = points[0];
+                    Point startPoint = points[1];
+                    g.DrawLine(guidePen, center, startPoint);
+                    this.DisplayLineLength(ref g, center, startPoint);
                 }
             }
             if (points.Length >= 3)
             {
-                Point p3 = points[0];
-                Point p4 = points[1];
-                Point point = points[points.Length - 1];
-                this.DrawBasicCircleArc(ref g, pen, brush, p3, p4, point, ArcType, isFan, false, drawing);
+                Point center = points[0];
+                Point startPoint = points[1];
+                Point endPoint = points[points.Length - 1];
+                this.DrawBasicCircleArc(ref g, pen, brush, center, startPoint, endPoint, ArcType, isFan, false, drawing);
             }
-            pen2.Dispose();
+            guidePen.Dispose();
         }
 
         /// <summary>
@@ -149,40 +147,40 @@ namespace SymGraph
             {
                 return;
             }
-            Pen pen2 = new Pen(Color.Black);
-            pen2.DashStyle = DashStyle.Custom;
-            pen2.DashPattern = new float[]
+            Pen guidePen = new Pen(Color.Black);
+            guidePen.DashStyle = DashStyle.Custom;
+            guidePen.DashPattern = new float[]
             {
                 3f,
                 3f
             };
-            Point p = points[0];
+            Point center = points[0];
             for (int i = 1; i < points.Length; i++)
             {
                 if (i % 2 == 1)
                 {
-                    Point point = points[i];
+                    Point startPoint = points[i];
                     if (drawing)
                     {
-                        g.DrawLine(pen2, p, point);
-                        this.DisplayLineLength(ref g, p, point);
+                        g.DrawLine(guidePen, center, startPoint);
+                        this.DisplayLineLength(ref g, center, startPoint);
                     }
                 }
                 else if (i % 2 == 0)
                 {
-                    Point p2 = points[i - 1];
-                    Point point2 = points[i];
+                    Point startPoint = points[i - 1];
+                    Point endPoint = points[i];
                     if (i != points.Length - 1)
                     {
-                        this.DrawBasicCircleArc(ref g, pen, brush, p, p2, point2, ArcType, isFan, false, false);
+                        this.DrawBasicCircleArc(ref g, pen, brush, center, startPoint, endPoint, ArcType, isFan, false, false);
                     }
                     else
                     {
-                        this.DrawBasicCircleArc(ref g, pen, brush, p, p2, point2, ArcType, isFan, false, drawing);
+                        this.DrawBasicCircleArc(ref g, pen, brush, center, startPoint, endPoint, ArcType, isFan, false, drawing);
                     }
                 }
             }
-            pen2.Dispose();
+            guidePen.Dispose();
         }
 
         /// <summary>
@@ -191,11 +189,11 @@ namespace SymGraph
         /// </summary>
         private void DrawDoubleArc(ref Graphics g, Pen pen, Brush brush, ref Point[] points, int ArcType, bool isFanRing, bool drawing)
         {
-            Point p = points[0];
-            Point p2 = points[1];
-            Pen pen2 = new Pen(Color.Black);
-            pen2.DashStyle = DashStyle.Custom;
-            pen2.DashPattern = new float[]
+            Point center = points[0];
+            Point startPoint = points[1];
+            Pen guidePen = new Pen(Color.Black);
+            guidePen.DashStyle = DashStyle.Custom;
+            guidePen.DashPattern = new float[]
             {
                 3f,
                 3f
@@ -204,16 +202,16 @@ namespace SymGraph
             {
                 if (drawing)
                 {
-                    g.DrawLine(pen2, p, p2);
-                    this.DisplayLineLength(ref g, p, p2);
+                    g.DrawLine(guidePen, center, startPoint);
+                    this.DisplayLineLength(ref g, center, startPoint);
                 }
             }
             if (points.Length >= 3)
             {
-                Point point = points[points.Length - 1];
-                this.DrawBasicCircleArc(ref g, pen, brush, p, p2, point, ArcType, isFanRing, true, drawing);
+                Point endPoint = points[points.Length - 1];
+                this.DrawBasicCircleArc(ref g, pen, brush, center, startPoint, endPoint, ArcType, isFanRing, true, drawing);
             }
-            pen2.Dispose();
+            guidePen.Dispose();
         }
 
         /// <summary>
@@ -223,85 +221,83 @@ namespace SymGraph
         /// </summary>
         private void DrawFanRing(ref Graphics g, Pen pen, Brush brush, ref Point[] points, int ArcType, bool drawing)
         {
-            Pen pen2 = new Pen(Color.Black);
-            pen2.DashStyle = DashStyle.Custom;
-            pen2.DashPattern = new float[]
+            Pen guidePen = new Pen(Color.Black);
+            guidePen.DashStyle = DashStyle.Custom;
+            guidePen.DashPattern = new float[]
             {
                 3f,
                 3f
             };
             if (points.Length == 2)
             {
-                Point p = points[0];
-                Point p2 = points[1];
+                Point center = points[0];
+                Point innerStart = points[1];
                 if (drawing)
                 {
-                    g.DrawLine(pen2, p, p2);
-                    this.DisplayLineLength(ref g, p, p2);
-                    pen2.Dispose();
+                    g.DrawLine(guidePen, center, innerStart);
+                    this.DisplayLineLength(ref g, center, innerStart);
+                    guidePen.Dispose();
                     return;
                 }
             }
             else if (points.Length == 3)
             {
-                Point p3 = points[0];
-                Point p4 = points[1];
-                Point p5 = points[2];
-                this.DrawBasicCircleArc(ref g, pen, null, p3, p4, p5, ArcType, false, false, drawing);
+                Point center = points[0];
+                Point innerStart = points[1];
+                Point outerPoint = points[2];
+                this.DrawBasicCircleArc(ref g, pen, null, center, innerStart, outerPoint, ArcType, false, false, drawing);
             }
             else if (points.Length >= 4)
             {
-                Point p6 = points[0];
-                Point p7 = points[1];
-                Point p8 = points[2];
-                Point point = points[points.Length - 1];
-                double num = Math.Sqrt(Math.Pow((double)(p7.X - p6.X), 2.0) + Math.Pow((double)(p7.Y - p6.Y), 2.0));
-                double num2 = Math.Sqrt(Math.Pow((double)(p8.X - p6.X), 2.0) + Math.Pow((double)(p8.Y - p6.Y), 2.0));
-                double num3 = this.GetAngle(p6, p7);
-                double num4 = num3 * 180.0 / 3.1415926535897931;
-                double angle = this.GetAngle(p6, point);
-                double num5 = angle * 180.0 / 3.1415926535897931;
-                // p9 is the outer start: points[2]'s radius placed on the ray through points[1],
+                Point center = points[0];
+                Point innerStart = points[1];
+                Point outerPoint = points[2];
+                Point endPoint = points[points.Length - 1];
+                double innerRadius = Math.Sqrt(Math.Pow(innerStart.X - center.X, 2.0) + Math.Pow(innerStart.Y - center.Y, 2.0));
+                double outerRadius = Math.Sqrt(Math.Pow(outerPoint.X - center.X, 2.0) + Math.Pow(outerPoint.Y - center.Y, 2.0));
+                double startRadians = this.GetAngle(center, innerStart);
+                double endRadians = this.GetAngle(center, endPoint);
+                // outerStart takes points[2]'s radius, placed on the ray through points[1],
                 // so both radial edges are straight.
-                double num6 = num2 * Math.Cos(num3);
-                double num7 = num2 * Math.Sin(num3);
-                Point p9 = new Point(p6.X + (int)num6, p6.Y + (int)num7);
-                num6 = num * Math.Cos(angle);
-                num7 = num * Math.Sin(angle);
-                Point point2 = new Point(p6.X + (int)num6, p6.Y + (int)num7);
-                num6 = num2 * Math.Cos(angle);
-                num7 = num2 * Math.Sin(angle);
-                Point point3 = new Point(p6.X + (int)num6, p6.Y + (int)num7);
+                double offsetX = outerRadius * Math.Cos(startRadians);
+                double offsetY = outerRadius * Math.Sin(startRadians);
+                Point outerStart = new Point(center.X + (int)offsetX, center.Y + (int)offsetY);
+                offsetX = innerRadius * Math.Cos(endRadians);
+                offsetY = innerRadius * Math.Sin(endRadians);
+                Point innerEnd = new Point(center.X + (int)offsetX, center.Y + (int)offsetY);
+                offsetX = outerRadius * Math.Cos(endRadians);
+                offsetY = outerRadius * Math.Sin(endRadians);
+                Point outerEnd = new Point(center.X + (int)offsetX, center.Y + (int)offsetY);
                 if (brush != null)
                 {
-                    GraphicsPath graphicsPath = new GraphicsPath();
-                    GraphicsPath arcPath = this.GetArcPath(p6, p7, point2, ArcType);
+                    GraphicsPath ringPath = new GraphicsPath();
+                    GraphicsPath innerArcPath = this.GetArcPath(center, innerStart, innerEnd, ArcType);
                     // The inner arc is reversed so the outline runs inner start → outer start →
                     // outer arc → outer end → inner end → inner arc back. Without the reversal the
                     // path would cross itself and fill wrongly.
-                    arcPath.Reverse();
-                    GraphicsPath arcPath2 = this.GetArcPath(p6, p9, point3, ArcType);
-                    graphicsPath.AddLine(p7, p9);
-                    graphicsPath.AddPath(arcPath2, true);
-                    graphicsPath.AddLine(point3, point2);
-                    graphicsPath.AddPath(arcPath, true);
-                    g.FillPath(brush, graphicsPath);
-                    arcPath.Dispose();
-                    arcPath2.Dispose();
-                    graphicsPath.Dispose();
+                    innerArcPath.Reverse();
+                    GraphicsPath outerArcPath = this.GetArcPath(center, outerStart, outerEnd, ArcType);
+                    ringPath.AddLine(innerStart, outerStart);
+                    ringPath.AddPath(outerArcPath, true);
+                    ringPath.AddLine(outerEnd, innerEnd);
+                    ringPath.AddPath(innerArcPath, true);
+                    g.FillPath(brush, ringPath);
+                    innerArcPath.Dispose();
+                    outerArcPath.Dispose();
+                    ringPath.Dispose();
                 }
                 // Only the inner arc may draw guides, so the dashed circle and label appear once.
-                this.DrawBasicCircleArc(ref g, pen, null, p6, p7, point2, ArcType, false, false, drawing);
-                this.DrawBasicCircleArc(ref g, pen, null, p6, p9, point3, ArcType, false, false, false);
-                g.DrawLine(pen, p7, p9);
-                g.DrawLine(pen, point2, point3);
+                this.DrawBasicCircleArc(ref g, pen, null, center, innerStart, innerEnd, ArcType, false, false, drawing);
+                this.DrawBasicCircleArc(ref g, pen, null, center, outerStart, outerEnd, ArcType, false, false, false);
+                g.DrawLine(pen, innerStart, outerStart);
+                g.DrawLine(pen, innerEnd, outerEnd);
                 if (drawing)
                 {
-                    this.DisplayLineLength(ref g, p7, p9);
-                    g.DrawLine(pen2, point3, point);
+                    this.DisplayLineLength(ref g, innerStart, outerStart);
+                    g.DrawLine(guidePen, outerEnd, endPoint);
                 }
             }
-            pen2.Dispose();
+            guidePen.Dispose();
         }
 
         private void DrawArc1(ref Graphics g, Pen pen, ref Point[] points, int ArcType, bool isFan, bool drawing)
@@ -310,91 +306,89 @@ namespace SymGraph
             {
                 if (drawing)
                 {
-                    Point p = points[0];
-                    Point p2 = points[1];
-                    Pen pen2 = new Pen(Color.Black);
-                    pen2.DashStyle = DashStyle.Custom;
-                    pen2.DashPattern = new float[]
+                    Point center = points[0];
+                    Point startPoint = points[1];
+                    Pen guidePen = new Pen(Color.Black);
+                    guidePen.DashStyle = DashStyle.Custom;
+                    guidePen.DashPattern = new float[]
                     {
                         3f,
                         3f
                     };
-                    g.DrawLine(pen2, p, p2);
-                    pen2.Dispose();
+                    g.DrawLine(guidePen, center, startPoint);
+                    guidePen.Dispose();
                 }
             }
             if (points.Length >= 3)
             {
-                Point point = points[0];
-                Point point2 = points[1];
-                Point point3 = points[points.Length - 1];
-                double num = Math.Sqrt(Math.Pow((double)(point2.X - point.X), 2.0) + Math.Pow((double)(point2.Y - point.Y), 2.0));
-                double num2 = Math.Sqrt(Math.Pow((double)(point3.X - point.X), 2.0) + Math.Pow((double)(point3.Y - point.Y), 2.0));
-                // Solves x²/a² + y²/b² = 1 for b, with a = num2, so the ellipse passes through
-                // point2. When num2 is not larger than |point2.X - point.X| no such ellipse exists
+                Point center = points[0];
+                Point startPoint = points[1];
+                Point endPoint = points[points.Length - 1];
+                double startRadius = Math.Sqrt(Math.Pow(startPoint.X - center.X, 2.0) + Math.Pow(startPoint.Y - center.Y, 2.0));
+                double endRadius = Math.Sqrt(Math.Pow(endPoint.X - center.X, 2.0) + Math.Pow(endPoint.Y - center.Y, 2.0));
+                // Solves x²/a² + y²/b² = 1 for b, with a = endRadius, so the ellipse passes through
+                // startPoint. When endRadius is not larger than |startPoint.X - center.X| no such ellipse exists
                 // and nothing is drawn.
-                double num3 = Math.Sqrt((double)(point2.Y - point.Y) * (double)(point2.Y - point.Y) * num2 * num2 / (num2 * num2 - (double)(point2.X - point.X) * (double)(point2.X - point.X)));
-                if (double.IsNaN(num3) || double.IsInfinity(num3))
+                double semiAxisY = Math.Sqrt((double)(startPoint.Y - center.Y) * (double)(startPoint.Y - center.Y) * endRadius * endRadius / (endRadius * endRadius - (double)(startPoint.X - center.X) * (double)(startPoint.X - center.X)));
+                if (double.IsNaN(semiAxisY) || double.IsInfinity(semiAxisY))
                 {
                     return;
                 }
-                Point point4 = new Point((int)((double)point.X - num2), (int)((double)point.Y - num3));
-                Point point5 = new Point((int)((double)point.X + num2), (int)((double)point.Y + num3));
-                Rectangle rectangle = MakeRectangle(point4, point5);
-                double angle = this.GetAngle(point, point2);
-                double num4 = angle * 180.0 / 3.1415926535897931;
-                double angle2 = this.GetAngle(point, point3);
-                double num5 = angle2 * 180.0 / 3.1415926535897931;
-                double num6 = num5 - num4;
-                double num7 = Math.Abs(num6) - 180.0;
-                if ((num7 > 0.0 && ArcType == 1) || (num7 < 0.0 && ArcType == 2))
+                Point topLeft = new Point((int)(center.X - endRadius), (int)(center.Y - semiAxisY));
+                Point bottomRight = new Point((int)(center.X + endRadius), (int)(center.Y + semiAxisY));
+                Rectangle arcRect = MakeRectangle(topLeft, bottomRight);
+                double startRadians = this.GetAngle(center, startPoint);
+                double startDegrees = startRadians * 180.0 / Math.PI;
+                double endRadians = this.GetAngle(center, endPoint);
+                double endDegrees = endRadians * 180.0 / Math.PI;
+                double sweepDegrees = endDegrees - startDegrees;
+                double sweepOver180 = Math.Abs(sweepDegrees) - 180.0;
+                if ((sweepOver180 > 0.0 && ArcType == 1) || (sweepOver180 < 0.0 && ArcType == 2))
                 {
-                    if (num6 > 0.0)
+                    if (sweepDegrees > 0.0)
                     {
-                        num6 = num7 - 180.0;
+                        sweepDegrees = sweepOver180 - 180.0;
                     }
                     else
                     {
-                        num6 = 180.0 - num7;
+                        sweepDegrees = 180.0 - sweepOver180;
                     }
                 }
                 if (drawing)
                 {
-                    Pen pen2 = new Pen(Color.Black);
-                    pen2.DashStyle = DashStyle.Custom;
-                    pen2.DashPattern = new float[]
+                    Pen guidePen = new Pen(Color.Black);
+                    guidePen.DashStyle = DashStyle.Custom;
+                    guidePen.DashPattern = new float[]
                     {
                         3f,
                         3f
                     };
-                    g.DrawLine(pen2, point, point2);
-                    g.DrawLine(pen2, point, point3);
-                    g.DrawEllipse(pen2, rectangle);
-                    pen2.Dispose();
-                    PointF arcMidCoord = this.GetArcMidCoord(point, num, num4, num5, ArcType);
-                    string text = string.Format("{0:0.00}度", Math.Abs(num6));
-                    this.DrawStringToPoint(ref g, arcMidCoord, text);
+                    g.DrawLine(guidePen, center, startPoint);
+                    g.DrawLine(guidePen, center, endPoint);
+                    g.DrawEllipse(guidePen, arcRect);
+                    guidePen.Dispose();
+                    PointF arcMidCoord = this.GetArcMidCoord(center, startRadius, startDegrees, endDegrees, ArcType);
+                    string label = string.Format("{0:0.00}度", Math.Abs(sweepDegrees));
+                    this.DrawStringToPoint(ref g, arcMidCoord, label);
                 }
-                if (Math.Abs(num6) > 0.0)
+                if (Math.Abs(sweepDegrees) > 0.0)
                 {
-                    g.DrawArc(pen, rectangle, (float)num4, (float)num6);
+                    g.DrawArc(pen, arcRect, (float)startDegrees, (float)sweepDegrees);
                     if (isFan)
                     {
                         // As in DrawBasicCircleArc, the end of the sector edge uses the first
-                        // radius num along the end ray.
-                        int num8 = point.X + (int)(num * Math.Cos(angle2));
-                        int num9 = point.Y + (int)(num * Math.Sin(angle2));
-                        Point p3 = new Point(num8, num9);
-                        GraphicsPath graphicsPath = new GraphicsPath();
-                        graphicsPath.AddLine(point, point2);
-                        graphicsPath.AddArc(rectangle, (float)num4, (float)num6);
-                        graphicsPath.AddLine(p3, point);
+                        // radius startRadius along the end ray.
+                        Point edgeEnd = new Point(center.X + (int)(startRadius * Math.Cos(endRadians)), center.Y + (int)(startRadius * Math.Sin(endRadians)));
+                        GraphicsPath sectorPath = new GraphicsPath();
+                        sectorPath.AddLine(center, startPoint);
+                        sectorPath.AddArc(arcRect, (float)startDegrees, (float)sweepDegrees);
+                        sectorPath.AddLine(edgeEnd, center);
                         SolidBrush brush = new SolidBrush(Color.Red);
-                        g.FillPath(brush, graphicsPath);
+                        g.FillPath(brush, sectorPath);
                         brush.Dispose();
-                        graphicsPath.Dispose();
-                        g.DrawLine(pen, point, point2);
-                        g.DrawLine(pen, point, p3);
+                        sectorPath.Dispose();
+                        g.DrawLine(pen, center, startPoint);
+                        g.DrawLine(pen, center, edgeEnd);
                     }
                 }
             }
@@ -406,48 +400,48 @@ namespace SymGraph
             {
                 if (drawing)
                 {
-                    Point p = points[0];
-                    Point p2 = points[1];
-                    Pen pen2 = new Pen(Color.Black);
-                    pen2.DashStyle = DashStyle.Custom;
-                    pen2.DashPattern = new float[]
+                    Point firstPoint = points[0];
+                    Point secondPoint = points[1];
+                    Pen guidePen = new Pen(Color.Black);
+                    guidePen.DashStyle = DashStyle.Custom;
+                    guidePen.DashPattern = new float[]
                     {
                         3f,
                         3f
                     };
-                    g.DrawLine(pen2, p, p2);
-                    pen2.Dispose();
+                    g.DrawLine(guidePen, firstPoint, secondPoint);
+                    guidePen.Dispose();
                 }
             }
             if (points.Length >= 3)
             {
-                Point point = points[0];
-                Point point2 = points[1];
-                Point point3 = points[points.Length - 1];
+                Point firstPoint = points[0];
+                Point secondPoint = points[1];
+                Point lastPoint = points[points.Length - 1];
                 // The order is start, last, middle, so the cardinal curve passes through the last
                 // point between the two fixed points.
-                Point[] points2 = new Point[]
+                Point[] curvePoints = new Point[]
                 {
-                    point,
-                    point3,
-                    point2
+                    firstPoint,
+                    lastPoint,
+                    secondPoint
                 };
                 if (drawing)
                 {
-                    Pen pen3 = new Pen(Color.Black);
-                    pen3.DashStyle = DashStyle.Custom;
-                    pen3.DashPattern = new float[]
+                    Pen guidePen = new Pen(Color.Black);
+                    guidePen.DashStyle = DashStyle.Custom;
+                    guidePen.DashPattern = new float[]
                     {
                         3f,
                         3f
                     };
-                    g.DrawLine(pen3, point, point2);
-                    g.DrawLine(pen3, point, point3);
-                    g.DrawLine(pen3, point2, point3);
-                    g.DrawCurve(pen3, points2);
-                    pen3.Dispose();
+                    g.DrawLine(guidePen, firstPoint, secondPoint);
+                    g.DrawLine(guidePen, firstPoint, lastPoint);
+                    g.DrawLine(guidePen, secondPoint, lastPoint);
+                    g.DrawCurve(guidePen, curvePoints);
+                    guidePen.Dispose();
                 }
-                g.DrawCurve(pen, points2);
+                g.DrawCurve(pen, curvePoints);
             }
         }
 
@@ -468,22 +462,22 @@ namespace SymGraph
 		/// </summary>
 		private PointF GetArcMidCoord(Point center, double R, double startAngle, double endAngle, int ArcType)
 		{
-			double num = endAngle - startAngle;
-			double num2 = Math.Abs(num) - 180.0;
-			if ((num2 > 0.0 && ArcType == 1) || (num2 < 0.0 && ArcType == 2))
+			double sweepDegrees = endAngle - startAngle;
+			double sweepOver180 = Math.Abs(sweepDegrees) - 180.0;
+			if ((sweepOver180 > 0.0 && ArcType == 1) || (sweepOver180 < 0.0 && ArcType == 2))
 			{
-				if (num > 0.0)
+				if (sweepDegrees > 0.0)
 				{
-					num = num2 - 180.0;
+					sweepDegrees = sweepOver180 - 180.0;
 				}
 				else
 				{
-					num = 180.0 - num2;
+					sweepDegrees = 180.0 - sweepOver180;
 				}
 			}
-			double num3 = startAngle + num / 2.0;
-			float x = (float)center.X + (float)((R + 5.0) * Math.Cos(num3 * 3.1415926535897931 / 180.0));
-			float y = (float)center.Y + (float)((R + 5.0) * Math.Sin(num3 * 3.1415926535897931 / 180.0));
+			double midDegrees = startAngle + sweepDegrees / 2.0;
+			float x = (float)center.X + (float)((R + 5.0) * Math.Cos(midDegrees * Math.PI / 180.0));
+			float y = (float)center.Y + (float)((R + 5.0) * Math.Sin(midDegrees * Math.PI / 180.0));
 			return new PointF(x, y);
 		}
 
@@ -493,42 +487,42 @@ namespace SymGraph
 		/// </summary>
 		private double GetAngle(Point p1, Point p2)
 		{
-			double num;
+			double angle;
 			if (p2.X == p1.X)
 			{
 				if (p2.Y > p1.Y)
 				{
-					num = 1.5707963267948966;
+					angle = Math.PI / 2;
 				}
 				else
 				{
-					num = -1.5707963267948966;
+					angle = -Math.PI / 2;
 				}
 			}
 			else
 			{
-				double num2 = (double)Math.Abs(p2.Y - p1.Y) * 1.0 / (double)Math.Abs(p2.X - p1.X);
+				double slope = Math.Abs(p2.Y - p1.Y) * 1.0 / Math.Abs(p2.X - p1.X);
 				if (p2.X > p1.X)
 				{
 					if (p2.Y >= p1.Y)
 					{
-						num = Math.Atan(num2);
+						angle = Math.Atan(slope);
 					}
 					else
 					{
-						num = -Math.Atan(num2);
+						angle = -Math.Atan(slope);
 					}
 				}
 				else if (p2.Y >= p1.Y)
 				{
-					num = 3.1415926535897931 - Math.Atan(num2);
+					angle = Math.PI - Math.Atan(slope);
 				}
 				else
 				{
-					num = Math.Atan(num2) - 3.1415926535897931;
+					angle = Math.Atan(slope) - Math.PI;
 				}
 			}
-			return num;
+			return angle;
 		}
 
 		/// <summary>
@@ -537,42 +531,42 @@ namespace SymGraph
 		/// </summary>
 		private double GetAngle2(Point p1, Point p2)
 		{
-			double num;
+			double angle;
 			if (p2.X == p1.X)
 			{
 				if (p2.Y > p1.Y)
 				{
-					num = 1.5707963267948966;
+					angle = Math.PI / 2;
 				}
 				else
 				{
-					num = 4.71238898038469;
+					angle = 3 * Math.PI / 2;
 				}
 			}
 			else
 			{
-				double num2 = (double)Math.Abs(p2.Y - p1.Y) * 1.0 / (double)Math.Abs(p2.X - p1.X);
+				double slope = Math.Abs(p2.Y - p1.Y) * 1.0 / Math.Abs(p2.X - p1.X);
 				if (p2.X > p1.X)
 				{
 					if (p2.Y >= p1.Y)
 					{
-						num = Math.Atan(num2);
+						angle = Math.Atan(slope);
 					}
 					else
 					{
-						num = 6.283185307179586 - Math.Atan(num2);
+						angle = 2 * Math.PI - Math.Atan(slope);
 					}
 				}
 				else if (p2.Y >= p1.Y)
 				{
-					num = 3.1415926535897931 - Math.Atan(num2);
+					angle = Math.PI - Math.Atan(slope);
 				}
 				else
 				{
-					num = 3.1415926535897931 + Math.Atan(num2);
+					angle = Math.PI + Math.Atan(slope);
 				}
 			}
-			return num;
+			return angle;
 		}
 
 		/// <summary>
@@ -581,42 +575,42 @@ namespace SymGraph
 		/// </summary>
 		private double GetAngle1(Point p1, Point p2)
 		{
-			double num;
+			double angle;
 			if (p2.X == p1.X)
 			{
 				if (-p2.Y > -p1.Y)
 				{
-					num = 1.5707963267948966;
+					angle = Math.PI / 2;
 				}
 				else
 				{
-					num = 4.71238898038469;
+					angle = 3 * Math.PI / 2;
 				}
 			}
 			else
 			{
-				double num2 = (double)Math.Abs(-p2.Y - -p1.Y) * 1.0 / (double)Math.Abs(p2.X - p1.X);
+				double slope = Math.Abs(-p2.Y - -p1.Y) * 1.0 / Math.Abs(p2.X - p1.X);
 				if (p2.X > p1.X)
 				{
 					if (-p2.Y >= -p1.Y)
 					{
-						num = Math.Atan(num2);
+						angle = Math.Atan(slope);
 					}
 					else
 					{
-						num = 6.283185307179586 - Math.Atan(num2);
+						angle = 2 * Math.PI - Math.Atan(slope);
 					}
 				}
 				else if (-p2.Y >= -p1.Y)
 				{
-					num = 3.1415926535897931 - Math.Atan(num2);
+					angle = Math.PI - Math.Atan(slope);
 				}
 				else
 				{
-					num = Math.Atan(num2) + 3.1415926535897931;
+					angle = Math.Atan(slope) + Math.PI;
 				}
 			}
-			return num;
+			return angle;
 		}
 
 		/// <summary>
@@ -624,15 +618,15 @@ namespace SymGraph
 		/// </summary>
 		private double GetIncludedAngle(Point p1, Point p2, Point p3)
 		{
-			double num;
-			double num2 = this.GetAngle2(p2, p1);
-			double num3 = this.GetAngle2(p2, p3);
-			num = Math.Abs(num2 - num3);
-			if (num >= 3.1415926535897931)
+			double includedAngle;
+			double angleToP1 = this.GetAngle2(p2, p1);
+			double angleToP3 = this.GetAngle2(p2, p3);
+			includedAngle = Math.Abs(angleToP1 - angleToP3);
+			if (includedAngle >= Math.PI)
 			{
-				num = 6.283185307179586 - num;
+				includedAngle = 2 * Math.PI - includedAngle;
 			}
-			return num;
+			return includedAngle;
 		}
 
 		private void DrawRectangle(ref Graphics g, Pen pen, ref Point[] points, bool isDrawing)
@@ -645,9 +639,9 @@ namespace SymGraph
 				{
 					// The corner between the two points, so the top edge and the right edge
 					// lengths are labelled.
-					Point p = new Point(points[1].X, points[0].Y);
-					this.DisplayLineLength(ref g, points[0], p);
-					this.DisplayLineLength(ref g, p, points[1]);
+					Point corner = new Point(points[1].X, points[0].Y);
+					this.DisplayLineLength(ref g, points[0], corner);
+					this.DisplayLineLength(ref g, corner, points[1]);
 				}
 			}
 		}
@@ -656,31 +650,31 @@ namespace SymGraph
 		{
 			if (points.Length == 2)
 			{
-				Point p = points[0];
-				Point p2 = points[1];
-				double num = Math.Sqrt(Math.Pow((double)(p.X - p2.X), 2.0) + Math.Pow((double)(p.Y - p2.Y), 2.0));
+				Point center = points[0];
+				Point rimPoint = points[1];
+				double radius = Math.Sqrt(Math.Pow(center.X - rimPoint.X, 2.0) + Math.Pow(center.Y - rimPoint.Y, 2.0));
 				// Bounding square of the circle centred on the first point, with radius equal to
 				// the distance to the second point.
-				Point point = new Point((int)((double)p.X - num), (int)((double)p.Y - num));
-				Point point2 = new Point((int)((double)p.X + num), (int)((double)p.Y + num));
-				Rectangle rectangle = MakeRectangle(point, point2);
+				Point topLeft = new Point((int)(center.X - radius), (int)(center.Y - radius));
+				Point bottomRight = new Point((int)(center.X + radius), (int)(center.Y + radius));
+				Rectangle circleRect = MakeRectangle(topLeft, bottomRight);
 				if (brush != null)
 				{
-					g.FillEllipse(brush, rectangle);
+					g.FillEllipse(brush, circleRect);
 				}
-				g.DrawEllipse(pen, rectangle);
+				g.DrawEllipse(pen, circleRect);
 				if (DynamicallyDrawing)
 				{
-					Pen pen2 = new Pen(Color.Black);
-					pen2.DashStyle = DashStyle.Custom;
-					pen2.DashPattern = new float[]
+					Pen guidePen = new Pen(Color.Black);
+					guidePen.DashStyle = DashStyle.Custom;
+					guidePen.DashPattern = new float[]
 					{
 						4f,
 						4f
 					};
-					g.DrawLine(pen2, p, p2);
-					this.DisplayLineLength(ref g, p, p2);
-					pen2.Dispose();
+					g.DrawLine(guidePen, center, rimPoint);
+					this.DisplayLineLength(ref g, center, rimPoint);
+					guidePen.Dispose();
 				}
 			}
 		}
@@ -693,11 +687,11 @@ namespace SymGraph
 		{
 			if (points.Length == 2)
 			{
-				int num3 = Math.Abs(points[0].X - points[1].X) / 2;
-				int num4 = Math.Abs(points[0].Y - points[1].Y) / 2;
-				Point p = new Point(-num3, -num4);
-				Point p2 = new Point(num3, num4);
-				Rectangle rect = MakeRectangle(p, p2);
+				int halfWidth = Math.Abs(points[0].X - points[1].X) / 2;
+				int halfHeight = Math.Abs(points[0].Y - points[1].Y) / 2;
+				Point topLeft = new Point(-halfWidth, -halfHeight);
+				Point bottomRight = new Point(halfWidth, halfHeight);
+				Rectangle rect = MakeRectangle(topLeft, bottomRight);
 				g.DrawEllipse(pen, rect);
 			}
 		}
@@ -705,14 +699,14 @@ namespace SymGraph
 		/// <summary>
 		/// The major axis runs from points[0] to points[1], centred at their midpoint. The minor
 		/// half-axis is the perpendicular distance of the last point from that axis,
-		/// dist2·sin(angle). For example, a last point 50 px from points[1] at 30° gives a minor
+		/// lastDist·sin(angleAtEnd). For example, a last point 50 px from points[1] at 30° gives a minor
 		/// half-axis of 25.
 		/// </summary>
 		private void DrawEllipse(ref Graphics g, Pen pen, Brush brush, ref Point[] points, bool DynamicallyDrawing)
 		{
-			Pen pen2 = new Pen(Color.Black);
-			pen2.DashStyle = DashStyle.Custom;
-			pen2.DashPattern = new float[]
+			Pen guidePen = new Pen(Color.Black);
+			guidePen.DashStyle = DashStyle.Custom;
+			guidePen.DashPattern = new float[]
 			{
 				4f,
 				4f
@@ -721,64 +715,64 @@ namespace SymGraph
 			{
 				if (DynamicallyDrawing)
 				{
-					Point point = points[0];
-					Point point2 = points[1];
-					g.DrawLine(pen2, point, point2);
-					this.DisplayLineLength(ref g, point, point2);
+					Point axisStart = points[0];
+					Point axisEnd = points[1];
+					g.DrawLine(guidePen, axisStart, axisEnd);
+					this.DisplayLineLength(ref g, axisStart, axisEnd);
 				}
 			}
 			else if (points.Length >= 3)
 			{
-				Point point3 = points[0];
-				Point point4 = points[1];
-				Point point5 = points[points.Length - 1];
-				double dist = this.GetDist(point3, point4);
-				double angle = this.GetAngle2(point4, point3);
-				double dist2 = this.GetDist(point4, point5);
-				double angle2 = this.GetAngle2(point4, point5);
-				double a = Math.Abs(angle2 - angle);
-				double num = dist2 * Math.Sin(a);
+				Point axisStart = points[0];
+				Point axisEnd = points[1];
+				Point lastPoint = points[points.Length - 1];
+				double axisLength = this.GetDist(axisStart, axisEnd);
+				double toStartRadians = this.GetAngle2(axisEnd, axisStart);
+				double lastDist = this.GetDist(axisEnd, lastPoint);
+				double toLastRadians = this.GetAngle2(axisEnd, lastPoint);
+				double angleAtEnd = Math.Abs(toLastRadians - toStartRadians);
+				double minorHalfAxis = lastDist * Math.Sin(angleAtEnd);
 				// The integer sum is halved before the cast, so odd sums lose half a pixel.
-				PointF pointF = new PointF((float)((point3.X + point4.X) / 2), (float)((point3.Y + point4.Y) / 2));
-				Point point6 = new Point((int)pointF.X, (int)pointF.Y);
-				double angle3 = this.GetAngle2(point3, point4);
+				PointF centerF = new PointF((float)((axisStart.X + axisEnd.X) / 2), (float)((axisStart.Y + axisEnd.Y) / 2));
+				Point center = new Point((int)centerF.X, (int)centerF.Y);
+				double rotationRadians = this.GetAngle2(axisStart, axisEnd);
 				if (DynamicallyDrawing)
 				{
-					g.DrawLine(pen2, point3, point4);
-					g.DrawLine(pen2, point4, point5);
-					this.DisplayLineLength(ref g, point6, point4);
+					g.DrawLine(guidePen, axisStart, axisEnd);
+					g.DrawLine(guidePen, axisEnd, lastPoint);
+					this.DisplayLineLength(ref g, center, axisEnd);
 				}
 				// The ellipse is drawn axis-aligned in a frame rotated onto the major axis.
 				// ResetTransform below must run before anything else draws, or later shapes
 				// inherit the rotation.
-				g.TranslateTransform(pointF.X, pointF.Y);
-				g.RotateTransform((float)(angle3 * 180.0 / 3.1415926535897931));
-				Point p = new Point(0, (int)(-(int)num));
-				Point p2 = new Point(0, (int)num);
+				g.TranslateTransform(centerF.X, centerF.Y);
+				g.RotateTransform((float)(rotationRadians * 180.0 / Math.PI));
+				Point minorTop = new Point(0, -(int)minorHalfAxis);
+				Point minorBottom = new Point(0, (int)minorHalfAxis);
 				if (DynamicallyDrawing)
 				{
-					g.DrawLine(pen2, p, p2);
+					g.DrawLine(guidePen, minorTop, minorBottom);
 				}
-				Point p3 = new Point((int)(-dist / 2.0), (int)(-(int)num));
-				Point p4 = new Point((int)(dist / 2.0), (int)num);
-				Rectangle rectangle = MakeRectangle(p3, p4);
+				Point topLeft = new Point((int)(-axisLength / 2.0), -(int)minorHalfAxis);
+				Point bottomRight = new Point((int)(axisLength / 2.0), (int)minorHalfAxis);
+				Rectangle ellipseRect = MakeRectangle(topLeft, bottomRight);
 				if (brush != null)
 				{
-					g.FillEllipse(brush, rectangle);
+					g.FillEllipse(brush, ellipseRect);
 				}
-				g.DrawEllipse(pen, rectangle);
+				g.DrawEllipse(pen, ellipseRect);
 				if (DynamicallyDrawing)
 				{
-					this.DisplayLineLength(ref g, new Point(0, 0), p);
+					this.DisplayLineLength(ref g, new Point(0, 0), minorTop);
 				}
 				g.ResetTransform();
 			}
-			pen2.Dispose();
+			guidePen.Dispose();
 		}
 
 		private double GetDist(Point p1, Point p2)
 		{
-			return Math.Sqrt((double)((p1.X - p2.X) * (p1.X - p2.X) + (p1.Y - p2.Y) * (p1.Y - p2.Y)));
+			return Math.Sqrt((p1.X - p2.X) * (p1.X - p2.X) + (p1.Y - p2.Y) * (p1.Y - p2.Y));
 		}
 
 		private void DrawRegularPolygon(ref Graphics g, Pen pen, Brush brush, ref Point[] points, int EdgeCount, bool DynamicallyDrawing)
@@ -788,27 +782,27 @@ namespace SymGraph
 			List<Point> regularPolygonPeakPoints = this.GetRegularPolygonPeakPoints(points[0], points[1], EdgeCount);
 			if (regularPolygonPeakPoints.Count >= 4)
 			{
-				Point[] array = regularPolygonPeakPoints.ToArray();
+				Point[] peaks = regularPolygonPeakPoints.ToArray();
 				if (brush != null)
 				{
-					g.FillPolygon(brush, array);
+					g.FillPolygon(brush, peaks);
 				}
 				// DrawLines, not DrawPolygon, because the list already repeats its first point.
-				g.DrawLines(pen, array);
+				g.DrawLines(pen, peaks);
 				if (DynamicallyDrawing)
 				{
-					Pen pen2 = new Pen(Color.Black);
-					pen2.DashStyle = DashStyle.Custom;
-					pen2.DashPattern = new float[]
+					Pen guidePen = new Pen(Color.Black);
+					guidePen.DashStyle = DashStyle.Custom;
+					guidePen.DashPattern = new float[]
 					{
 						4f,
 						4f
 					};
-					g.DrawLine(pen2, points[0], points[1]);
+					g.DrawLine(guidePen, points[0], points[1]);
 					// Labels one side length as well as the radius.
-					this.DisplayLineLength(ref g, array[0], array[1]);
+					this.DisplayLineLength(ref g, peaks[0], peaks[1]);
 					this.DisplayLineLength(ref g, points[0], points[1]);
-					pen2.Dispose();
+					guidePen.Dispose();
 				}
 			}
 		}
@@ -820,25 +814,25 @@ namespace SymGraph
 		/// </summary>
 		private List<Point> GetRegularPolygonPeakPoints(Point CenterPoint, Point OnePeak, int EdgeCount)
 		{
-			double num = 6.283185307179586 / (double)EdgeCount;
-			double num2 = Math.Sqrt(Math.Pow((double)(OnePeak.X - CenterPoint.X), 2.0) + Math.Pow((double)(-OnePeak.Y - -CenterPoint.Y), 2.0));
-			double angle = this.GetAngle1(CenterPoint, OnePeak);
-			List<Point> list = new List<Point>();
-			list.Add(OnePeak);
+			double stepRadians = 2 * Math.PI / EdgeCount;
+			double radius = Math.Sqrt(Math.Pow(OnePeak.X - CenterPoint.X, 2.0) + Math.Pow(-OnePeak.Y - -CenterPoint.Y, 2.0));
+			double startRadians = this.GetAngle1(CenterPoint, OnePeak);
+			List<Point> peaks = new List<Point>();
+			peaks.Add(OnePeak);
 			for (int i = 1; i < EdgeCount; i++)
 			{
-				double a = angle + (double)i * num;
-				double num3 = num2 * Math.Cos(a);
-				double d = num2 * Math.Sin(a);
+				double peakRadians = startRadians + i * stepRadians;
+				double offsetX = radius * Math.Cos(peakRadians);
+				double offsetY = radius * Math.Sin(peakRadians);
 				// Convert.ToInt32 rounds to nearest (ties to even), unlike the truncating casts
 				// elsewhere.
-				int x = Convert.ToInt32((double)CenterPoint.X + num3);
-				int y = Convert.ToInt32((double)(-(double)CenterPoint.Y) + d);
-				Point item = new Point(x, -y);
-				list.Add(item);
+				int x = Convert.ToInt32(CenterPoint.X + offsetX);
+				int y = Convert.ToInt32(-(double)CenterPoint.Y + offsetY);
+				Point peak = new Point(x, -y);
+				peaks.Add(peak);
 			}
-			list.Add(OnePeak);
-			return list;
+			peaks.Add(OnePeak);
+			return peaks;
 		}
 
 		/// <summary>
@@ -857,24 +851,24 @@ namespace SymGraph
 					this.DrawPointsToDrawingBmp(points);
 					if (this.toolBtnHorizonSym.Checked)
 					{
-						Point symmetricalPoint = this.GetSymmetricalPoint(SymMode_Horizon, snapedPoint);
-						this.m_DrawingHSymPoints.Add(symmetricalPoint);
-						Point[] points2 = this.m_DrawingHSymPoints.ToArray();
-						this.DrawPointsToDrawingBmp(points2);
+						Point hSymPoint = this.GetSymmetricalPoint(SymMode_Horizon, snapedPoint);
+						this.m_DrawingHSymPoints.Add(hSymPoint);
+						Point[] hSymPoints = this.m_DrawingHSymPoints.ToArray();
+						this.DrawPointsToDrawingBmp(hSymPoints);
 					}
 					if (this.toolBtnVerticalSym.Checked)
 					{
-						Point symmetricalPoint2 = this.GetSymmetricalPoint(SymMode_Vertical, snapedPoint);
-						this.m_DrawingVSymPoints.Add(symmetricalPoint2);
-						Point[] points3 = this.m_DrawingVSymPoints.ToArray();
-						this.DrawPointsToDrawingBmp(points3);
+						Point vSymPoint = this.GetSymmetricalPoint(SymMode_Vertical, snapedPoint);
+						this.m_DrawingVSymPoints.Add(vSymPoint);
+						Point[] vSymPoints = this.m_DrawingVSymPoints.ToArray();
+						this.DrawPointsToDrawingBmp(vSymPoints);
 					}
 					if (this.toolBtnOriginSym.Checked)
 					{
-						Point symmetricalPoint3 = this.GetSymmetricalPoint(SymMode_Original, snapedPoint);
-						this.m_DrawingOSymPoints.Add(symmetricalPoint3);
-						Point[] points4 = this.m_DrawingOSymPoints.ToArray();
-						this.DrawPointsToDrawingBmp(points4);
+						Point oSymPoint = this.GetSymmetricalPoint(SymMode_Original, snapedPoint);
+						this.m_DrawingOSymPoints.Add(oSymPoint);
+						Point[] oSymPoints = this.m_DrawingOSymPoints.ToArray();
+						this.DrawPointsToDrawingBmp(oSymPoints);
 					}
 					this.m_bDrawingFlag = false;
 				}
@@ -888,14 +882,14 @@ namespace SymGraph
 			{
 				// The mirrored points are merged into the action currently being built, using its
 				// stored offsets. The action is then redrawn as final (not dynamic).
-				Hashtable hashtable = this.m_DrawingActions[this.m_CurrentDrawingActionID];
-				object[,] array = (object[,])hashtable["Points"];
-				int length = array.GetLength(0);
-				int length2 = array.GetLength(1);
-				double xoffset = Convert.ToDouble(hashtable["xOffset"]);
-				double yoffset = Convert.ToDouble(hashtable["yOffset"]);
-				AddSymPointToPointArray(this.toolBtnHorizonSym.Checked, this.toolBtnVerticalSym.Checked, this.toolBtnOriginSym.Checked, this.m_LayoutMode, this.m_CenterArrayMode, ref array, length, length2, snapedPoint, xoffset, yoffset);
-				this.ExecuteOneDrawAction(hashtable, false, true);
+				Hashtable currentAction = this.m_DrawingActions[this.m_CurrentDrawingActionID];
+				object[,] pointArray = (object[,])currentAction["Points"];
+				int rowCount = pointArray.GetLength(0);
+				int colCount = pointArray.GetLength(1);
+				double xoffset = Convert.ToDouble(currentAction["xOffset"]);
+				double yoffset = Convert.ToDouble(currentAction["yOffset"]);
+				AddSymPointToPointArray(this.toolBtnHorizonSym.Checked, this.toolBtnVerticalSym.Checked, this.toolBtnOriginSym.Checked, this.m_LayoutMode, this.m_CenterArrayMode, ref pointArray, rowCount, colCount, snapedPoint, xoffset, yoffset);
+				this.ExecuteOneDrawAction(currentAction, false, true);
 				this.m_CurrentGraphEdited = true;
 				this.SetSaveBtnEnabled();
 				this.m_bDrawingFlag = false;
@@ -904,17 +898,17 @@ namespace SymGraph
 			{
 				// The raw mouse point is used here, not the snapped one, so the fill seeds where
 				// the user clicked.
-				Point point = new Point(e.X, e.Y);
-				Hashtable hashtable2 = new Hashtable();
-				hashtable2["DrawMode"] = DrawMode_FillColor;
-				hashtable2["ActionType"] = 4;
-				hashtable2["ActionName"] = this.toolBtnFillColor.ToolTipText;
-				hashtable2["StartPoint"] = point;
-				hashtable2["FillColor"] = GetSelectedColor(this.toolCBForeColor);
+				Point clickPoint = new Point(e.X, e.Y);
+				Hashtable fillAction = new Hashtable();
+				fillAction["DrawMode"] = DrawMode_FillColor;
+				fillAction["ActionType"] = DrawActionType_FillColor;
+				fillAction["ActionName"] = this.toolBtnFillColor.ToolTipText;
+				fillAction["StartPoint"] = clickPoint;
+				fillAction["FillColor"] = GetSelectedColor(this.toolCBForeColor);
 				// The fill action is recorded before it runs, so it is part of the action list
 				// like any stroke.
-				this.AddOneDrawingActionToList(hashtable2);
-				this.ExecuteOneDrawAction(hashtable2, false, true);
+				this.AddOneDrawingActionToList(fillAction);
+				this.ExecuteOneDrawAction(fillAction, false, true);
 				this.m_CurrentGraphEdited = true;
 				this.SetSaveBtnEnabled();
 			}
