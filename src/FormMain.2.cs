@@ -15,12 +15,12 @@ namespace SymGraph
 		
 //------------------------------------------------------------------------
 		/// <summary>
-		/// 自定义Draw2图像
+		/// 自定义绘制图像
 		/// </summary>
 		private void DrawImageToImage(ref Bitmap destBmp,ref Bitmap srcBmp)
 		{
 			Graphics theGraphics;
-			int wd,hi,iwd,ihi,gwd;
+			int wd,hi,iwd,ihi;
 			float sx,sy,swd,shi,dx,dy,dwd,dhi;
 			wd = destBmp.Width;
 			hi = destBmp.Height;
@@ -100,7 +100,7 @@ namespace SymGraph
 		}
 
 		/// <summary>
-		/// 在画布位图Draw2网格和坐标轴
+		/// 在画布位图绘制网格和坐标轴
 		/// </summary>
 		private void DrawBackgroundGridAxisToCanvasBmp()
 		{
@@ -124,10 +124,10 @@ namespace SymGraph
 				// the axes.
 				int xAxis = ImgWidth / 2 - 1;
 				int yAxis = ImgHeight / 2 - 1;
-				Pen graypen = new Pen(m_BackgroundGridColor, (float)m_BackgroundGridLineWidth);
+				Pen gridPen = new Pen(m_BackgroundGridColor, (float)m_BackgroundGridLineWidth);
 
-				graypen.DashStyle = DashStyle.Custom;
-				graypen.DashPattern = new float[] { 1, 2 };
+				gridPen.DashStyle = DashStyle.Custom;
+				gridPen.DashPattern = new float[] { 1, 2 };
 
 				starty = yAxis;
 
@@ -146,7 +146,7 @@ namespace SymGraph
 					// With the grid hidden they stay empty.
 					m_YAxisCoordList.Add(starty);
 
-					graph.DrawLine(graypen, startx, starty, endx, endy);
+					graph.DrawLine(gridPen, startx, starty, endx, endy);
 				} while (starty > 0);
 
 				starty = yAxis;
@@ -160,7 +160,7 @@ namespace SymGraph
 
 					m_YAxisCoordList.Add(starty);
 
-					graph.DrawLine(graypen, startx, starty, endx, endy);
+					graph.DrawLine(gridPen, startx, starty, endx, endy);
 				} while (starty < ImgHeight);
 
 				startx = xAxis;
@@ -174,7 +174,7 @@ namespace SymGraph
 
 					m_XAxisCoordList.Add(startx);
 
-					graph.DrawLine(graypen, startx, starty, endx, endy);
+					graph.DrawLine(gridPen, startx, starty, endx, endy);
 				} while (startx > 0);
 
 				startx = xAxis;
@@ -188,9 +188,9 @@ namespace SymGraph
 
 					m_XAxisCoordList.Add(startx);
 
-					graph.DrawLine(graypen, startx, starty, endx, endy);
+					graph.DrawLine(gridPen, startx, starty, endx, endy);
 				} while (startx < ImgWidth);
-				graypen.Dispose();
+				gridPen.Dispose();
 				#endregion
 			}
 
@@ -198,12 +198,12 @@ namespace SymGraph
 			{
 				#region 画中心坐标轴
 				GraphicsPath grphpath;
-				Pen redpen;
+				Pen axisPen;
 
 				grphpath = new GraphicsPath();
-				redpen = new Pen(m_BackgroundAxisColor, (float)m_BackgroundAxisLineWidth);
-				redpen.DashStyle = DashStyle.Custom;
-				redpen.DashPattern = new float[] { 8, 2, 2, 2 };
+				axisPen = new Pen(m_BackgroundAxisColor, (float)m_BackgroundAxisLineWidth);
+				axisPen.DashStyle = DashStyle.Custom;
+				axisPen.DashPattern = new float[] { 8, 2, 2, 2 };
 
 				startx = ImgWidth / 2 - 1;
 				starty = 0;
@@ -216,7 +216,7 @@ namespace SymGraph
 				m_AxisX = startx;
 
 				grphpath.AddLine(startx, starty, endx, endy);
-				graph.DrawPath(redpen, grphpath);
+				graph.DrawPath(axisPen, grphpath);
 				grphpath.Dispose();
 
 				grphpath = new GraphicsPath();
@@ -228,9 +228,9 @@ namespace SymGraph
 				m_AxisY = starty;
 
 				grphpath.AddLine(startx, starty, endx, endy);
-				graph.DrawPath(redpen, grphpath);
+				graph.DrawPath(axisPen, grphpath);
 				grphpath.Dispose();
-				redpen.Dispose();
+				axisPen.Dispose();
 
 				#endregion
 			}
@@ -260,10 +260,10 @@ namespace SymGraph
 				#region 画网格线
 				int xAxis = ImgWidth / 2 - 1;
 				int yAxis = ImgHeight / 2 - 1;
-				Pen graypen = new Pen(m_BackgroundGridColor, (float)m_BackgroundGridLineWidth);
+				Pen gridPen = new Pen(m_BackgroundGridColor, (float)m_BackgroundGridLineWidth);
 
-				graypen.DashStyle = DashStyle.Custom;
-				graypen.DashPattern = new float[] { 1, 2 };
+				gridPen.DashStyle = DashStyle.Custom;
+				gridPen.DashPattern = new float[] { 1, 2 };
 
 				starty = yAxis;
 
@@ -274,7 +274,7 @@ namespace SymGraph
 					endx = ImgWidth - 1;
 					endy = starty;
                     
-					graph.DrawLine(graypen, startx, starty, endx, endy);
+					graph.DrawLine(gridPen, startx, starty, endx, endy);
 				} while (starty > 0);
 
 				starty = yAxis;
@@ -286,7 +286,7 @@ namespace SymGraph
 					endx = ImgWidth - 1;
 					endy = starty;
 
-					graph.DrawLine(graypen, startx, starty, endx, endy);
+					graph.DrawLine(gridPen, startx, starty, endx, endy);
 				} while (starty < ImgHeight);
 
 				startx = xAxis;
@@ -298,7 +298,7 @@ namespace SymGraph
 					endx = startx;
 					endy = ImgHeight - 1;
 
-					graph.DrawLine(graypen, startx, starty, endx, endy);
+					graph.DrawLine(gridPen, startx, starty, endx, endy);
 				} while (startx > 0);
 
 				startx = xAxis;
@@ -310,9 +310,9 @@ namespace SymGraph
 					endx = startx;
 					endy = ImgHeight - 1;
                     
-					graph.DrawLine(graypen, startx, starty, endx, endy);
+					graph.DrawLine(gridPen, startx, starty, endx, endy);
 				} while (startx < ImgWidth);
-				graypen.Dispose();
+				gridPen.Dispose();
 				#endregion
 			}
 
@@ -321,12 +321,12 @@ namespace SymGraph
 				#region 画中心坐标轴
 
 				GraphicsPath grphpath;
-				Pen redpen;
+				Pen axisPen;
 
 				grphpath = new GraphicsPath();
-				redpen = new Pen(m_BackgroundAxisColor, (float)m_BackgroundAxisLineWidth);
-				redpen.DashStyle = DashStyle.Custom;
-				redpen.DashPattern = new float[] { 8, 2, 2, 2 };
+				axisPen = new Pen(m_BackgroundAxisColor, (float)m_BackgroundAxisLineWidth);
+				axisPen.DashStyle = DashStyle.Custom;
+				axisPen.DashPattern = new float[] { 8, 2, 2, 2 };
 
 				startx = ImgWidth / 2 - 1;
 				starty = 0;
@@ -334,7 +334,7 @@ namespace SymGraph
 				endy = ImgHeight - 1;
                 
 				grphpath.AddLine(startx, starty, endx, endy);
-				graph.DrawPath(redpen, grphpath);
+				graph.DrawPath(axisPen, grphpath);
 				grphpath.Dispose();
 
 				grphpath = new GraphicsPath();
@@ -344,9 +344,9 @@ namespace SymGraph
 				endy = starty;
 
 				grphpath.AddLine(startx, starty, endx, endy);
-				graph.DrawPath(redpen, grphpath);
+				graph.DrawPath(axisPen, grphpath);
 				grphpath.Dispose();
-				redpen.Dispose();
+				axisPen.Dispose();
 
 				#endregion
 			}
@@ -398,7 +398,6 @@ namespace SymGraph
 		private Point GetSymmetricalPoint(int mode,Point point)
 		{
 			double dx,dy,tx,ty;
-			int x,y;
 			Point symPoint = point;
 
 			// Horizon mode mirrors across the vertical axis line x = m_AxisX. With m_AxisX 399, x
@@ -438,12 +437,12 @@ namespace SymGraph
 		private Point GetRingRadialSymPoint(Point point, int layoutMode, int ringCount,
 			int dirCount, int ringNumber, int dirNumber)
 		{
-			double angle, angle1, angle2;
-			double radius, radius1, radius2 = 0;
+			double angle, startAngle, sweepAngle;
+			double radius, ringStep, ringRadius = 0;
 			double halfPi = Math.PI / 2.0;
 			double pi = Math.PI;
-			double pi3 = 3.0 * halfPi;
-			double pi2 = 2 * Math.PI;
+			double threeHalfPi = 3.0 * halfPi;
+			double twoPi = 2 * Math.PI;
 
 			 // Works in polar form around the axis centre, because rings are distances and
 			 // directions are angles from that centre.
@@ -460,60 +459,58 @@ namespace SymGraph
 				{
 					// Copies in the first half of the rings, ringNumber < ringCount / 2, use one
 					// mirrored start angle. The second half uses the angle reflected to the other
-					// side, pi2 - angle.
+					// side, twoPi - angle.
 					if (ringNumber < ringCount / 2)
 					{
-						angle1 = angle;
-						angle2 = 2 * (halfPi - angle1);
+						startAngle = angle;
+						sweepAngle = 2 * (halfPi - startAngle);
 					}
 					else
 					{
-						angle1 = pi2 - angle;
-						angle2 = 2 * (pi3 - angle1);
+						startAngle = twoPi - angle;
+						sweepAngle = 2 * (threeHalfPi - startAngle);
 					}
 				}
 				else
 				{
 					if (ringNumber < ringCount / 2)
 					{
-						angle1 = angle;
-						angle2 = 2 * (pi3 - angle1);
+						startAngle = angle;
+						sweepAngle = 2 * (threeHalfPi - startAngle);
 					}
 					else
 					{
-						angle1 = pi2 - angle;
-						angle2 = 2 * (halfPi - angle1);
+						startAngle = twoPi - angle;
+						sweepAngle = 2 * (halfPi - startAngle);
 					}
 				}
 
 				// count / 2 是4个象限计算出来的
-				radius1 = radius / (ringCount / 2);
+				ringStep = radius / (ringCount / 2);
 
 				// Rings are symmetric about the middle index. For ringCount 4 and radius 100,
-				// radius1 = 50 and rings 0..3 get radii 100, 50, 50, 100. Ring 0 always lands on
+				// ringStep = 50 and rings 0..3 get radii 100, 50, 50, 100. Ring 0 always lands on
 				// the clicked radius.
 				if (ringNumber < ringCount / 2)
 				{
-					radius2 = radius1 * ((ringCount / 2) - ringNumber);
+					ringRadius = ringStep * ((ringCount / 2) - ringNumber);
 				}
 				else
 				{
-					radius2 = radius1 * (ringNumber - (ringCount / 2) + 1);
+					ringRadius = ringStep * (ringNumber - (ringCount / 2) + 1);
 				}
 
-				int n = dirCount;
-
-				double angleOffset = angle2 / n;
+				double angleOffset = sweepAngle / dirCount;
 
 				// From the middle direction index on, the step count is shifted by one, so the two
 				// halves never both use offset 0. For dirCount 4 the multipliers are 0, 1, 3, 4.
 				if (dirNumber < dirCount / 2)
 				{
-					angle = angle1 + dirNumber * angleOffset;
+					angle = startAngle + dirNumber * angleOffset;
 				}
 				else
 				{
-					angle = angle1 + (dirNumber + 1) * angleOffset;
+					angle = startAngle + (dirNumber + 1) * angleOffset;
 				}
 				#endregion
 			}
@@ -523,33 +520,33 @@ namespace SymGraph
 
 				// Four quadrant branches pick, per ring half and direction half, a reflected start
 				// angle and the span to sweep. Each branch must cover both halves of dirNumber and
-				// ringNumber, or angle1/angle2 would be unassigned.
+				// ringNumber, or startAngle/sweepAngle would be unassigned.
 				if (angle >= 0 && angle < halfPi)
 				{
 					if (ringNumber < ringCount / 2)
 					{
 						if (dirNumber < dirCount / 2)
 						{
-							angle1 = angle;
-							angle2 = 2 * (0 - angle1);
+							startAngle = angle;
+							sweepAngle = 2 * (0 - startAngle);
 						}
 						else
 						{
-							angle1 = pi - angle;
-							angle2 = 2 * (pi - angle1);
+							startAngle = pi - angle;
+							sweepAngle = 2 * (pi - startAngle);
 						}
 					}
 					else
 					{
 						if (dirNumber < dirCount / 2)
 						{
-							angle1 = 0 - angle;
-							angle2 = 2 * (0 - angle1);
+							startAngle = 0 - angle;
+							sweepAngle = 2 * (0 - startAngle);
 						}
 						else
 						{
-							angle1 = pi + angle;
-							angle2 = 2 * (pi - angle1);
+							startAngle = pi + angle;
+							sweepAngle = 2 * (pi - startAngle);
 						}
 					}
 				}
@@ -559,55 +556,55 @@ namespace SymGraph
 					{
 						if (dirNumber < dirCount / 2)
 						{
-							angle1 = angle;
-							angle2 = 2 * (pi - angle1);
+							startAngle = angle;
+							sweepAngle = 2 * (pi - startAngle);
 						}
 						else
 						{
-							angle1 = pi - angle;
-							angle2 = 2 * (0 - angle1);
+							startAngle = pi - angle;
+							sweepAngle = 2 * (0 - startAngle);
 						}
 					}
 					else
 					{
 						if (dirNumber < dirCount / 2)
 						{
-							angle1 = pi * 2 - angle;
-							angle2 = 2 * (pi - angle1);
+							startAngle = pi * 2 - angle;
+							sweepAngle = 2 * (pi - startAngle);
 						}
 						else
 						{
-							angle1 = angle - pi;
-							angle2 = 2 * (0 - angle1);
+							startAngle = angle - pi;
+							sweepAngle = 2 * (0 - startAngle);
 						}
 					}
 				}
-				else if (angle >= pi && angle < pi3)
+				else if (angle >= pi && angle < threeHalfPi)
 				{
 					if (ringNumber < ringCount / 2)
 					{
 						if (dirNumber < dirCount / 2)
 						{
-							angle1 = angle;
-							angle2 = 2 * (pi - angle1);
+							startAngle = angle;
+							sweepAngle = 2 * (pi - startAngle);
 						}
 						else
 						{
-							angle1 = pi - angle;
-							angle2 = 2 * (0 - angle1);
+							startAngle = pi - angle;
+							sweepAngle = 2 * (0 - startAngle);
 						}
 					}
 					else
 					{
 						if (dirNumber < dirCount / 2)
 						{
-							angle1 = pi * 2 - angle;
-							angle2 = 2 * (pi - angle1);
+							startAngle = pi * 2 - angle;
+							sweepAngle = 2 * (pi - startAngle);
 						}
 						else
 						{
-							angle1 = angle - pi;
-							angle2 = 2 * (0 - angle1);
+							startAngle = angle - pi;
+							sweepAngle = 2 * (0 - startAngle);
 						}
 					}
 				}
@@ -617,55 +614,53 @@ namespace SymGraph
 					{
 						if (dirNumber < dirCount / 2)
 						{
-							angle1 = angle;
-							angle2 = 2 * (pi * 2 - angle1);
+							startAngle = angle;
+							sweepAngle = 2 * (pi * 2 - startAngle);
 						}
 						else
 						{
-							angle1 = pi + pi * 2 - angle;
-							angle2 = 2 * (pi - angle1);
+							startAngle = pi + pi * 2 - angle;
+							sweepAngle = 2 * (pi - startAngle);
 						}
 					}
 					else
 					{
 						if (dirNumber < dirCount / 2)
 						{
-							angle1 = pi * 2 - angle;
-							angle2 = 2 * (0 - angle1);
+							startAngle = pi * 2 - angle;
+							sweepAngle = 2 * (0 - startAngle);
 						}
 						else
 						{
-							angle1 = angle - pi;
-							angle2 = 2 * (pi - angle1);
+							startAngle = angle - pi;
+							sweepAngle = 2 * (pi - startAngle);
 						}
 					}
 				}
 
 
-				radius1 = radius / (ringCount / 2);
+				ringStep = radius / (ringCount / 2);
 
 				if (ringNumber < ringCount / 2)
 				{
-					radius2 = radius1 * ((ringCount / 2) - ringNumber);
+					ringRadius = ringStep * ((ringCount / 2) - ringNumber);
 				}
 				else
 				{
-					radius2 = radius1 * (ringNumber - (ringCount / 2) + 1);
+					ringRadius = ringStep * (ringNumber - (ringCount / 2) + 1);
 				}
 
-				int n = dirCount;
-
-				double angleOffset = angle2 / n;
+				double angleOffset = sweepAngle / dirCount;
 
 				if (dirNumber < dirCount / 2)
 				{
 					// The lower half counts down towards the start angle and the upper half counts
 					// up from it. For dirCount 4 the multipliers are 1, 0, 0, 1.
-					angle = angle1 + ((dirCount / 2) - dirNumber - 1) * angleOffset;
+					angle = startAngle + ((dirCount / 2) - dirNumber - 1) * angleOffset;
 				}
 				else
 				{
-					angle = angle1 + (dirNumber - dirCount / 2) * angleOffset;
+					angle = startAngle + (dirNumber - dirCount / 2) * angleOffset;
 				}
 
 				#endregion
@@ -677,32 +672,31 @@ namespace SymGraph
 				// All directions share one full turn. For dirCount 4 each copy is rotated back by
 				// pi/2 from the clicked angle, and dirNumber 0 is the clicked direction itself.
 				// dirCount must not be 0.
-				angle2 = pi2;
-				int n = dirCount;
+				sweepAngle = twoPi;
 
-				double angleOffset = angle2 / n;
+				double angleOffset = sweepAngle / dirCount;
 
-				angle1 = angle;
+				startAngle = angle;
 
-				angle = angle1 - (dirNumber * angleOffset);
+				angle = startAngle - (dirNumber * angleOffset);
 
-				radius1 = radius / (ringCount / 2); //count / 2 是4个象限计算出来的
+				ringStep = radius / (ringCount / 2); //count / 2 是4个象限计算出来的
 
 				if (ringNumber < ringCount / 2)
 				{
-					radius2 = radius1 * ((ringCount / 2) - ringNumber);
+					ringRadius = ringStep * ((ringCount / 2) - ringNumber);
 				}
 				else
 				{
-					radius2 = radius1 * (ringNumber - (ringCount / 2) + 1);
+					ringRadius = ringStep * (ringNumber - (ringCount / 2) + 1);
 				}
 				#endregion
 			}
 
 			// The cosine and sine results are truncated towards zero by the int cast, so copies
 			// can shift by up to one pixel from an exact rotation.
-			int iX = m_AxisX + (int)(radius2 * Math.Cos(angle));
-			int iY = m_AxisY + (int)(radius2 * Math.Sin(angle));
+			int iX = m_AxisX + (int)(ringRadius * Math.Cos(angle));
+			int iY = m_AxisY + (int)(ringRadius * Math.Sin(angle));
 
 			return new Point(iX, iY);
 		}		
@@ -712,13 +706,10 @@ namespace SymGraph
 		/// </summary>
 		private Point GetRingRadialSymPoint(Point point, int layoutMode, int ringCount, int dirCount,int ringNumber,int dirNumber, double dirAngleOffset,double radiusOffset)
 		{
-			double angle, angle1, angle2 = 0, angle3;
-			double radius, radius1, radius2 = 0, radius3;
-			double halfPi = Math.PI / 2.0;
+			double angle, angleStep, copyAngle = 0;
+			double radius, ringStep, ringRadius = 0;
 			double pi = Math.PI;
-			double pi3 = 3.0 * halfPi;
-			double pi2 = 2 * Math.PI;
-			int n;
+			double twoPi = 2 * Math.PI;
 
 			angle = GetAngle2(new Point(m_AxisX, m_AxisY), point);
 			
@@ -728,8 +719,7 @@ namespace SymGraph
 			if (layoutMode == LayoutMode_UpRightRR)//右上象限对称
 			{
 				#region  右上布局
-				n = dirCount / 2;
-				angle1 = dirAngleOffset;
+				angleStep = dirAngleOffset;
 
 				if ( ringNumber < ringCount / 2 )
 				{
@@ -738,13 +728,12 @@ namespace SymGraph
 					// flips so that mirrored halves move in opposite directions.
 					if ( dirNumber < dirCount / 2 )
 					{
-						angle = angle;
-						angle2 = angle + (dirNumber) * angle1;
+						copyAngle = angle + (dirNumber) * angleStep;
 					}
 					else
 					{
 						angle = pi - angle;
-						angle2 = angle + (dirCount - dirNumber - 1) * (- angle1);
+						copyAngle = angle + (dirCount - dirNumber - 1) * (- angleStep);
 					}
 				}
 				else
@@ -752,36 +741,35 @@ namespace SymGraph
 					if ( dirNumber < dirCount / 2 )
 					{
 						angle = pi * 2 - angle;
-						angle2 = angle + (dirNumber) * (-angle1);
+						copyAngle = angle + (dirNumber) * (-angleStep);
 					}
 					else
 					{
 						angle = pi + angle;
-						angle2 = angle + (dirCount - dirNumber - 1) * (angle1);
+						copyAngle = angle + (dirCount - dirNumber - 1) * (angleStep);
 					}
 				}
 
-				radius1 = radiusOffset;
+				ringStep = radiusOffset;
 
 				// Rings step inwards from the clicked radius and the outer half mirrors the index.
 				// For ringCount 4, radius 100 and radiusOffset 10, rings 0..3 get 100, 90, 90, 100.
-				// A large offset makes radius2 negative, which puts the point on the opposite side
+				// A large offset makes ringRadius negative, which puts the point on the opposite side
 				// of the centre.
 				if (ringNumber < ringCount / 2)
 				{
-					radius2 = radius - (ringNumber) * radius1;
+					ringRadius = radius - (ringNumber) * ringStep;
 				}
 				else
 				{
-					radius2 = radius - (ringCount - ringNumber - 1) * radius1;
+					ringRadius = radius - (ringCount - ringNumber - 1) * ringStep;
 				}
 				#endregion
 			}
 			else if (layoutMode == LayoutMode_DownLeftRR)//左下象限1对称
 			{
 				#region 左下象限1为按象限对称
-				n = dirCount / 2;
-				angle1 = dirAngleOffset;
+				angleStep = dirAngleOffset;
 
 				// Quadrant bounds here are open at the lower end, angle > 0, unlike the first
 				// overload, which uses >= 0. An angle of exactly 0 falls to the last branch.
@@ -791,13 +779,12 @@ namespace SymGraph
 					{
 						if ( dirNumber < dirCount / 2 )
 						{
-							angle = angle;
-							angle2 = angle + ((dirCount / 2) - dirNumber - 1) * angle1;
+							copyAngle = angle + ((dirCount / 2) - dirNumber - 1) * angleStep;
 						}
 						else
 						{
 							angle = pi - angle;
-							angle2 = angle + (dirNumber - (dirCount / 2)) * (-angle1);
+							copyAngle = angle + (dirNumber - (dirCount / 2)) * (-angleStep);
 						}
 					}
 					else
@@ -805,12 +792,12 @@ namespace SymGraph
 						if ( dirNumber < dirCount / 2 )
 						{
 							angle = 0 - angle;
-							angle2 = angle + ((dirCount / 2) - dirNumber - 1) * (-angle1);
+							copyAngle = angle + ((dirCount / 2) - dirNumber - 1) * (-angleStep);
 						}
 						else
 						{
 							angle = pi + angle;
-							angle2 = angle + (dirNumber - (dirCount / 2)) * angle1;
+							copyAngle = angle + (dirNumber - (dirCount / 2)) * angleStep;
 						}
 					}
 				}
@@ -820,13 +807,12 @@ namespace SymGraph
 					{
 						if ( dirNumber < dirCount / 2 )
 						{
-							angle = angle;
-							angle2 = angle + ((dirCount / 2) - dirNumber - 1) * angle1;
+							copyAngle = angle + ((dirCount / 2) - dirNumber - 1) * angleStep;
 						}
 						else
 						{
 							angle = pi - angle;
-							angle2 = angle + (dirNumber - (dirCount / 2)) * (- angle1);
+							copyAngle = angle + (dirNumber - (dirCount / 2)) * (- angleStep);
 						}
 					}
 					else
@@ -834,12 +820,12 @@ namespace SymGraph
 						if ( dirNumber < dirCount / 2 )
 						{
 							angle = pi * 2 - angle;
-							angle2 = angle + ((dirCount / 2) - dirNumber - 1) * (-angle1);
+							copyAngle = angle + ((dirCount / 2) - dirNumber - 1) * (-angleStep);
 						}
 						else
 						{
 							angle = angle - pi;
-							angle2 = angle + (dirNumber - (dirCount / 2)) * angle1;
+							copyAngle = angle + (dirNumber - (dirCount / 2)) * angleStep;
 						}
 					}
 				}
@@ -849,13 +835,12 @@ namespace SymGraph
 					{
 						if ( dirNumber < dirCount / 2 )
 						{
-							angle = angle;
-							angle2 = angle + ((dirCount / 2) - dirNumber - 1) * angle1;
+							copyAngle = angle + ((dirCount / 2) - dirNumber - 1) * angleStep;
 						}
 						else
 						{
 							angle = pi - angle;
-							angle2 = angle + (dirNumber - (dirCount / 2)) * (-angle1);
+							copyAngle = angle + (dirNumber - (dirCount / 2)) * (-angleStep);
 						}
 					}
 					else
@@ -863,12 +848,12 @@ namespace SymGraph
 						if ( dirNumber < dirCount / 2 )
 						{
 							angle = pi * 2 - angle;
-							angle2 = angle + ((dirCount / 2) - dirNumber - 1) * (-angle1);
+							copyAngle = angle + ((dirCount / 2) - dirNumber - 1) * (-angleStep);
 						}
 						else
 						{
 							angle = angle - pi;
-							angle2 = angle + (dirNumber - (dirCount / 2)) * angle1;
+							copyAngle = angle + (dirNumber - (dirCount / 2)) * angleStep;
 						}
 					}
 				}
@@ -878,13 +863,12 @@ namespace SymGraph
 					{
 						if ( dirNumber < dirCount / 2 )
 						{
-							angle = angle;
-							angle2 = angle + ((dirCount / 2) - dirNumber - 1) * angle1;
+							copyAngle = angle + ((dirCount / 2) - dirNumber - 1) * angleStep;
 						}
 						else
 						{
 							angle = pi + (pi * 2 - angle);
-							angle2 = angle + (dirNumber - (dirCount / 2)) * (-angle1);
+							copyAngle = angle + (dirNumber - (dirCount / 2)) * (-angleStep);
 						}
 					}
 					else
@@ -892,25 +876,25 @@ namespace SymGraph
 						if ( dirNumber < dirCount / 2 )
 						{
 							angle = pi * 2 - angle;
-							angle2 = angle + ((dirCount / 2) - dirNumber - 1) * (-angle1);
+							copyAngle = angle + ((dirCount / 2) - dirNumber - 1) * (-angleStep);
 						}
 						else
 						{
 							angle = angle - pi;
-							angle2 = angle + (dirNumber - (dirCount / 2)) * angle1;
+							copyAngle = angle + (dirNumber - (dirCount / 2)) * angleStep;
 						}
 					}
 				}
 
-				radius1 = radiusOffset;
+				ringStep = radiusOffset;
 
 				if ( ringNumber < ringCount / 2 )
 				{
-					radius2 = radius - (ringNumber) * radius1;
+					ringRadius = radius - (ringNumber) * ringStep;
 				}
 				else
 				{
-					radius2 = radius - (ringCount - ringNumber - 1)*  radius1;
+					ringRadius = radius - (ringCount - ringNumber - 1)*  ringStep;
 				}
 				#endregion
 			}
@@ -918,32 +902,27 @@ namespace SymGraph
 			{
 				#region  全方位布局
 
-				angle2 = pi2;
-				n = dirCount;
+				double angleOffset = twoPi / dirCount;
 
-				double angleOffset = angle2 / n;
-
-				angle3 = angle;
-
-				angle2 = angle3 - (dirNumber * angleOffset);
+				copyAngle = angle - (dirNumber * angleOffset);
 
 				// The full-turn layout ignores both offset parameters and divides the radius like
 				// the first overload, so it has the same ringCount >= 2 requirement.
-				radius1 = radius / (ringCount / 2); //count / 2 是4个象限计算出来的
+				ringStep = radius / (ringCount / 2); //count / 2 是4个象限计算出来的
 
 				if (ringNumber < ringCount / 2)
 				{
-					radius2 = radius1 * ((ringCount / 2) - ringNumber);
+					ringRadius = ringStep * ((ringCount / 2) - ringNumber);
 				}
 				else
 				{
-					radius2 = radius1 * (ringNumber - (ringCount / 2) + 1);
+					ringRadius = ringStep * (ringNumber - (ringCount / 2) + 1);
 				}
 				#endregion
 			}
 
-			int iX = m_AxisX + (int)(radius2 * Math.Cos(angle2));
-			int iY = m_AxisY + (int)(radius2 * Math.Sin(angle2));
+			int iX = m_AxisX + (int)(ringRadius * Math.Cos(copyAngle));
+			int iY = m_AxisY + (int)(ringRadius * Math.Sin(copyAngle));
 
 			return new Point(iX, iY);
 		}
@@ -954,8 +933,8 @@ namespace SymGraph
 		private Point GetRingRadialSymPoint2(Point point, int ringCount,
 			int dirCount, int ringNumber, int dirNumber)
 		{
-			double angle, angle1, angle2;
-			double radius, radius1, radius2;
+			double angle, angleStep, copyAngle;
+			double radius, ringStep, ringRadius;
 
 			angle = GetAngle2(new Point(m_AxisX, m_AxisY), point);  //三角公式计算角度
 			radius = Math.Sqrt(Math.Pow(point.X - m_AxisX, 2) + Math.Pow(point.Y - m_AxisY, 2)); //三角公式计算半径
@@ -964,13 +943,13 @@ namespace SymGraph
 			// step is 60 degrees. For ringCount 4 and radius 100, rings 0..3 get 100, 75, 50, 25.
 			// ringNumber equal to ringCount would collapse onto the centre. dirCount and ringCount
 			// must not be 0.
-			angle1 = Math.PI * 2 / dirCount;
-			angle2 = angle - (dirNumber * angle1);
-			radius1 = radius / ringCount;
-			radius2 = radius1 * (ringCount - ringNumber);
+			angleStep = Math.PI * 2 / dirCount;
+			copyAngle = angle - (dirNumber * angleStep);
+			ringStep = radius / ringCount;
+			ringRadius = ringStep * (ringCount - ringNumber);
 
-			int iX = m_AxisX + (int)(radius2 * Math.Cos(angle2));
-			int iY = m_AxisY + (int)(radius2 * Math.Sin(angle2));
+			int iX = m_AxisX + (int)(ringRadius * Math.Cos(copyAngle));
+			int iY = m_AxisY + (int)(ringRadius * Math.Sin(copyAngle));
 
 			return new Point(iX, iY);
 		}
@@ -982,38 +961,38 @@ namespace SymGraph
 		/// </summary>
 		private Point GetGridSymPoint(Point point, int rowCount, int colCount, int rowNumber, int colNumber)
 		{
-			double dx, dy, offset1, offset2;
+			double dx, dy, xStep, yStep;
 
 			// Twice the distance to the axis is the gap between the point and its mirror image.
 			// That gap is split into colCount/rowCount equal steps.
 			dx = (m_AxisX - point.X) * 2.0;
 			dy = (m_AxisY - point.Y) * 2.0;
 
-			offset1 = dx / colCount;
-			offset2 = dy / rowCount;
+			xStep = dx / colCount;
+			yStep = dy / rowCount;
 
 			int iX;
 			int iY;
 
 			// From the middle index on, the step count skips one slot, so the last copy lands
-			// exactly on the mirror point. For axis 400, x 300 and colCount 4: offset1 = 50, and
+			// exactly on the mirror point. For axis 400, x 300 and colCount 4: xStep = 50, and
 			// columns 0..3 fall on 300, 350, 450, 500.
 			if (colNumber < colCount / 2)
 			{
-				iX = (int)(point.X + colNumber * offset1);
+				iX = (int)(point.X + colNumber * xStep);
 			}
 			else
 			{
-				iX = (int)(point.X + (colNumber + 1) * offset1);
+				iX = (int)(point.X + (colNumber + 1) * xStep);
 			}
 
 			if (rowNumber < rowCount / 2)
 			{
-				iY = (int)(point.Y + rowNumber * offset2);
+				iY = (int)(point.Y + rowNumber * yStep);
 			}
 			else
 			{
-				iY = (int)(point.Y + (rowNumber + 1) * offset2);
+				iY = (int)(point.Y + (rowNumber + 1) * yStep);
 			}
 
 			return new Point(iX, iY);
@@ -1024,36 +1003,36 @@ namespace SymGraph
 		/// </summary>
 		private Point GetGridSymPoint(Point point, int rowCount, int colCount, int rowNumber, int colNumber, double xOffset,double yOffset)
 		{
-			double dx, dy, offset1, offset2;
+			double dx, dy, xStep, yStep;
 
 			dx = m_AxisX - point.X;
 			dy = m_AxisY - point.Y;
 
-			offset1 = xOffset;
-			offset2 = yOffset;
+			xStep = xOffset;
+			yStep = yOffset;
 
 			int iX;
 			int iY;
 
 			if (colNumber < colCount / 2)
 			{
-				iX = (int)(point.X + colNumber * offset1);
+				iX = (int)(point.X + colNumber * xStep);
 			}
 			else
 			{
 				// The second half counts back from the mirror point m_AxisX + dx by the fixed
 				// offset. For axis 400, x 300, xOffset 20 and colCount 4, columns 0..3 fall on
 				// 300, 320, 480, 500.
-				iX = (int)(m_AxisX + dx + (colCount-colNumber-1) * ( - offset1) );
+				iX = (int)(m_AxisX + dx + (colCount-colNumber-1) * ( - xStep) );
 			}
 
 			if (rowNumber < rowCount / 2)
 			{
-				iY = (int)(point.Y + rowNumber * offset2);
+				iY = (int)(point.Y + rowNumber * yStep);
 			}
 			else
 			{
-				iY = (int)(m_AxisY + dy + (rowCount-rowNumber-1) * (- offset2));
+				iY = (int)(m_AxisY + dy + (rowCount-rowNumber-1) * (- yStep));
 			}
 
 			return new Point(iX, iY);
@@ -1110,45 +1089,45 @@ namespace SymGraph
 				{
 					// Modes are split by how a shape is finished. Modes in neither group ignore
 					// the left click.
-					case 202:
-					case 212:
-					case 213:
-					case 215:
-					case 216:
+					case DrawMode_Line:
+					case DrawMode_Pentagon:
+					case DrawMode_Hexagon:
+					case DrawMode_Circle:
+					case DrawMode_Pencil:
 					case DrawMode_RegularPoly:
 						#region 画简单和复杂下的形状, 重新计算矩形
 						DrawMode_DoubleClick_MouseDown(mousePoint);
 						break;
 					#endregion
 					case DrawMode_Polyline://折线
-					case 204:
-					case 205:
-					case 206:
-					case 207:
-					case 210:
-					case 211:
+					case DrawMode_Curve:
+					case DrawMode_Rectangle:
+					case DrawMode_Polygon:
+					case DrawMode_Ellipse:
+					case DrawMode_SmallArc:
+					case DrawMode_LargeArc:
 					case DrawMode_SmallFan:
 					case DrawMode_LargeFan:
-					case 220:
-					case 222:
+					case DrawMode_Parallel:
+					case DrawMode_AnyTriangle:
 					case DrawMode_RegularTriangle:
-					case 224:
-					case 225:
-					case 227:
-					case 228:
-					case 229:
-					case 230:
-					case 231:
-					case 232:
-					case 233:
-					case 235:
-					case 236:
-					case 237:
+					case DrawMode_EqualTriangle:
+					case DrawMode_RightAngleTriangle:
+					case DrawMode_Any4Polygon:
+					case DrawMode_Square:
+					case DrawMode_Parallel4Polygon:
+					case DrawMode_Diamond:
+					case DrawMode_AnyTrapezoidal:
+					case DrawMode_EqualTrapezoidal:
+					case DrawMode_RightAngleTrapezoidal:
+					case DrawMode_SmallConcentricArc:
+					case DrawMode_LargeConcentricArc:
+					case DrawMode_DoubleCircularArc:
 					case DrawMode_SmallFanRing:
 					case DrawMode_LargeFanRing:
-					case 241:
-					case 242:
-					case 243:
+					case DrawMode_DoubleFanRing:
+					case DrawMode_DoubleCircularLargeArc:
+					case DrawMode_DoubleLargeFanRing:
 						#region 重新计算首尾点
 						DrawMode_MultiClick_MouseDown(mousePoint);
 						break;
@@ -1223,18 +1202,18 @@ namespace SymGraph
 
             switch (drawMode)
             {
-                case 210:
-                case 235:
-                case 237:
-                case 241:
+                case DrawMode_SmallArc:
+                case DrawMode_SmallConcentricArc:
+                case DrawMode_DoubleCircularArc:
+                case DrawMode_DoubleFanRing:
                 case DrawMode_SmallFan:
                 case DrawMode_SmallFanRing:
                     iArcType = 1;
                     break;
-                case 211:
-                case 236:
-                case 242:
-                case 243:
+                case DrawMode_LargeArc:
+                case DrawMode_LargeConcentricArc:
+                case DrawMode_DoubleCircularLargeArc:
+                case DrawMode_DoubleLargeFanRing:
                 case DrawMode_LargeFan:
                 case DrawMode_LargeFanRing:
                     iArcType = 2;
@@ -1252,7 +1231,7 @@ namespace SymGraph
             Hashtable htableOfDrawingAction = new Hashtable();
             htableOfDrawingAction["DrawMode"] = m_DrawingMode;//绘图模式
             htableOfDrawingAction["ActionName"] = m_DrawingModeName;//名称
-            htableOfDrawingAction["ActionType"] = 1;//动作类型
+            htableOfDrawingAction["ActionType"] = DrawActionType_Drawing;//动作类型
             htableOfDrawingAction["Pen"] = GetSelectedLineStyle();//画笔
             // Brush is stored only when fill mode is checked, so a missing key means an
             // outline-only shape.
@@ -1328,8 +1307,8 @@ namespace SymGraph
                     }
                     else
                     {
-                        List<Point> list = new List<Point>();
-                        pointArray[i, j] = list;
+                        List<Point> cellPoints = new List<Point>();
+                        pointArray[i, j] = cellPoints;
                     }
                 }
             }
