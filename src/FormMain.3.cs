@@ -24,12 +24,12 @@ namespace SymGraph
                 // pbCanvas, which moves during the pan and would skew the delta.
                 int movedPXCount = System.Windows.Forms.Control.MousePosition.X - m_PanCanvasLastMousePoint.X;
                 int movedPYCount = System.Windows.Forms.Control.MousePosition.Y - m_PanCanvasLastMousePoint.Y;
-                System.Drawing.Point newMPosition;
-                newMPosition = this.pbCanvas.Location;
+                System.Drawing.Point canvasLocation;
+                canvasLocation = this.pbCanvas.Location;
 
-                int moveToPX = newMPosition.X + movedPXCount;
-                int moveToPY = newMPosition.Y + movedPYCount;
-                System.Drawing.Point newLocatoin = new System.Drawing.Point(moveToPX, moveToPY);
+                int moveToPX = canvasLocation.X + movedPXCount;
+                int moveToPY = canvasLocation.Y + movedPYCount;
+                System.Drawing.Point newLocation = new System.Drawing.Point(moveToPX, moveToPY);
 
                 int pbCanvasW = this.pbCanvas.Width;
                 int panelCanvasW = this.panelCanvas.Width;
@@ -47,7 +47,7 @@ namespace SymGraph
                 // panel on each side; otherwise the canvas stays put for this event.
                 if (moveToPX >= pbCanvasX0 && moveToPX <= pbCanvasX1 && moveToPY >= pbCanvasY0 && moveToPY <= pbCanvasY1)
                 {
-                    this.pbCanvas.Location = newLocatoin;
+                    this.pbCanvas.Location = newLocation;
                 }
                 // The last mouse point is updated even when the move was rejected, so the next
                 // event measures from here and the canvas does not jump by the accumulated
@@ -71,16 +71,16 @@ namespace SymGraph
                 // The preview reuses the row/column counts and offsets stored with the action when
                 // drawing began, so changing the toolbar counts mid-stroke does not resize the
                 // point array.
-                Hashtable ht = m_DrawingActions[m_CurrentDrawingActionID];
-                object[,] pointsArray = (object[,])ht["Points"];
+                Hashtable actionTable = m_DrawingActions[m_CurrentDrawingActionID];
+                object[,] pointsArray = (object[,])actionTable["Points"];
                 int rowCount = pointsArray.GetLength(0);
                 int colCount = pointsArray.GetLength(1);
-                double xOffset = Convert.ToDouble(ht["xOffset"]);
-                double yOffset = Convert.ToDouble(ht["yOffset"]);
+                double xOffset = Convert.ToDouble(actionTable["xOffset"]);
+                double yOffset = Convert.ToDouble(actionTable["yOffset"]);
                 // Appends the current snapped mouse point to every active cell so the shape is
                 // drawn up to the cursor; the loop below undoes this for non-pencil modes.
                 AddSymPointToPointArray(toolBtnHorizonSym.Checked, toolBtnVerticalSym.Checked, toolBtnOriginSym.Checked, m_LayoutMode, m_CenterArrayMode, ref pointsArray, rowCount, colCount, p, xOffset, yOffset);
-                DrawDrawingActionToGraphics(ht, ref m_CanvasGraphics, true);
+                DrawDrawingActionToGraphics(actionTable, ref m_CanvasGraphics, true);
 
                 //Remove list element added by AddSymPointToPointArray invoked previously.
                 for (int rowNumber = 0; rowNumber < rowCount; rowNumber++)
@@ -89,14 +89,14 @@ namespace SymGraph
                     {
                         if (m_DrawingMode != DrawMode_Pencil && pointsArray[rowNumber, colNumber] != null)
                         {
-                            List<System.Drawing.Point> list = (List<System.Drawing.Point>)pointsArray[rowNumber, colNumber];
-                            if (list != null)
+                            List<System.Drawing.Point> symList = (List<System.Drawing.Point>)pointsArray[rowNumber, colNumber];
+                            if (symList != null)
                             {
                                 // In non-pencil modes the preview appends one rubber-band point
                                 // per cell, so the last list element is removed after drawing to
                                 // keep the stored stroke limited to clicked points. Pencil mode
                                 // keeps every move point as part of the stroke.
-                                list.RemoveAt(list.Count - 1);
+                                symList.RemoveAt(symList.Count - 1);
                             }
                         }
                     }
@@ -121,33 +121,33 @@ namespace SymGraph
                 {
                     if (layoutMode == LayoutMode_UpRightGrid)
                     {
-                        // For the four diagonal grid layouts aa..dd are the diagonal thresholds
+                        // For the four diagonal grid layouts the four limits are the diagonal thresholds
                         // that keep a triangular region of each quadrant. The formulas switch on
                         // which side is longer so the triangle fits the shorter dimension; e.g.
-                        // rowCount 4, colCount 6 gives aa 0, bb 5, cc 3, dd 2.
-                        int aa = rowCount <= colCount ? 0 : colCount / 2 - rowCount / 2;
-                        int bb = rowCount <= colCount ? colCount - 1 : colCount / 2 + rowCount / 2 - 1;
-                        int cc = rowCount <= colCount ? rowCount - 1 : colCount / 2 + rowCount / 2 - 1;
-                        int dd = rowCount <= colCount ? colCount - rowCount : colCount / 2 - rowCount / 2;
+                        // rowCount 4, colCount 6 gives the limits 0, 5, 3, 2 in declaration order.
+                        int topLeftLimit = rowCount <= colCount ? 0 : colCount / 2 - rowCount / 2;
+                        int topRightLimit = rowCount <= colCount ? colCount - 1 : colCount / 2 + rowCount / 2 - 1;
+                        int bottomLeftLimit = rowCount <= colCount ? rowCount - 1 : colCount / 2 + rowCount / 2 - 1;
+                        int bottomRightLimit = rowCount <= colCount ? colCount - rowCount : colCount / 2 - rowCount / 2;
                         // Each clause selects cells from one quadrant: the top-left quadrant is
                         // always used, the others only when the matching horizontal, vertical or
                         // origin symmetry is on.
-                        if ((colNumber - rowNumber >= aa && colNumber < colCount / 2 && rowNumber < rowCount / 2)
-                            || (useHSym && rowNumber + colNumber <= bb && colNumber >= colCount / 2 && rowNumber < rowCount / 2)
-                            || (useVSym && rowNumber + colNumber >= cc && colNumber < colCount / 2 && rowNumber >= rowCount / 2)
-                            || (useOSym && colNumber - rowNumber <= dd && colNumber >= colCount / 2 && rowNumber >= rowCount / 2))
+                        if ((colNumber - rowNumber >= topLeftLimit && colNumber < colCount / 2 && rowNumber < rowCount / 2)
+                            || (useHSym && rowNumber + colNumber <= topRightLimit && colNumber >= colCount / 2 && rowNumber < rowCount / 2)
+                            || (useVSym && rowNumber + colNumber >= bottomLeftLimit && colNumber < colCount / 2 && rowNumber >= rowCount / 2)
+                            || (useOSym && colNumber - rowNumber <= bottomRightLimit && colNumber >= colCount / 2 && rowNumber >= rowCount / 2))
                         {
-                            System.Drawing.Point pp;
+                            System.Drawing.Point symPoint;
                             // GraduallyReduce computes positions without the stored offsets; other
                             // center-array modes step by the xOffset/yOffset captured at the first
                             // click.
                             if (centerArrayMode == CenterArrayMode_GraduallyReduce)
                             {
-                                pp = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber);
+                                symPoint = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber);
                             }
                             else
                             {
-                                pp = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
+                                symPoint = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
                             }
 
                             // Cells start null and get a list on first use, so cells outside the
@@ -158,28 +158,28 @@ namespace SymGraph
                                 pointArray[rowNumber, colNumber] = symList;
                             }
                             symList = (List<System.Drawing.Point>)pointArray[rowNumber, colNumber];
-                            symList.Add(pp);
+                            symList.Add(symPoint);
                         }
                     }
                     else if (layoutMode == LayoutMode_DownLeftGrid)
                     {
-                        int aa = rowCount <= colCount ? colCount / 2 - rowCount / 2 : 0;
-                        int bb = rowCount <= colCount ? colCount / 2 + rowCount / 2 - 1 : colCount - 1;
-                        int cc = rowCount <= colCount ? colCount / 2 + rowCount / 2 - 1 : rowCount - 1;
-                        int dd = rowCount <= colCount ? colCount / 2 - rowCount / 2 : colCount - rowCount;
-                        if ((colNumber - rowNumber <= aa && colNumber < colCount / 2 && rowNumber < rowCount / 2)
-                            || (useHSym && rowNumber + colNumber >= bb && colNumber >= colCount / 2 && rowNumber < rowCount / 2)
-                            || (useVSym && rowNumber + colNumber <= cc && colNumber < colCount / 2 && rowNumber >= rowCount / 2)
-                            || (useOSym && colNumber - rowNumber >= dd && colNumber >= colCount / 2 && rowNumber >= rowCount / 2))
+                        int topLeftLimit = rowCount <= colCount ? colCount / 2 - rowCount / 2 : 0;
+                        int topRightLimit = rowCount <= colCount ? colCount / 2 + rowCount / 2 - 1 : colCount - 1;
+                        int bottomLeftLimit = rowCount <= colCount ? colCount / 2 + rowCount / 2 - 1 : rowCount - 1;
+                        int bottomRightLimit = rowCount <= colCount ? colCount / 2 - rowCount / 2 : colCount - rowCount;
+                        if ((colNumber - rowNumber <= topLeftLimit && colNumber < colCount / 2 && rowNumber < rowCount / 2)
+                            || (useHSym && rowNumber + colNumber >= topRightLimit && colNumber >= colCount / 2 && rowNumber < rowCount / 2)
+                            || (useVSym && rowNumber + colNumber <= bottomLeftLimit && colNumber < colCount / 2 && rowNumber >= rowCount / 2)
+                            || (useOSym && colNumber - rowNumber >= bottomRightLimit && colNumber >= colCount / 2 && rowNumber >= rowCount / 2))
                         {
-                            System.Drawing.Point pp;
+                            System.Drawing.Point symPoint;
                             if (centerArrayMode == CenterArrayMode_GraduallyReduce)
                             {
-                                pp = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber);
+                                symPoint = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber);
                             }
                             else
                             {
-                                pp = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
+                                symPoint = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
                             }
 
                             if (pointArray[rowNumber, colNumber] == null)
@@ -188,28 +188,28 @@ namespace SymGraph
                                 pointArray[rowNumber, colNumber] = symList;
                             }
                             symList = (List<System.Drawing.Point>)pointArray[rowNumber, colNumber];
-                            symList.Add(pp);
+                            symList.Add(symPoint);
                         }
                     }
                     else if (layoutMode == LayoutMode_UpLeftGrid)
                     {
-                        int aa = rowCount <= colCount ? colCount / 2 - 1 : rowCount / 2 - 1;
-                        int bb = rowCount <= colCount ? colCount / 2 : colCount - rowCount / 2;
-                        int cc = rowCount <= colCount ? colCount / 2 - rowCount : -rowCount / 2;
-                        int dd = rowCount <= colCount ? colCount / 2 + rowCount - 1 : rowCount / 2 + colCount - 1;
-                        if ((rowNumber + colNumber <= aa && colNumber < colCount / 2 && rowNumber < rowCount / 2)
-                            || (useHSym && colNumber - rowNumber >= bb && colNumber >= colCount / 2 && rowNumber < rowCount / 2)
-                            || (useVSym && colNumber - rowNumber <= cc && colNumber < colCount / 2 && rowNumber >= rowCount / 2)
-                            || (useOSym && rowNumber + colNumber >= dd && colNumber >= colCount / 2 && rowNumber >= rowCount / 2))
+                        int topLeftLimit = rowCount <= colCount ? colCount / 2 - 1 : rowCount / 2 - 1;
+                        int topRightLimit = rowCount <= colCount ? colCount / 2 : colCount - rowCount / 2;
+                        int bottomLeftLimit = rowCount <= colCount ? colCount / 2 - rowCount : -rowCount / 2;
+                        int bottomRightLimit = rowCount <= colCount ? colCount / 2 + rowCount - 1 : rowCount / 2 + colCount - 1;
+                        if ((rowNumber + colNumber <= topLeftLimit && colNumber < colCount / 2 && rowNumber < rowCount / 2)
+                            || (useHSym && colNumber - rowNumber >= topRightLimit && colNumber >= colCount / 2 && rowNumber < rowCount / 2)
+                            || (useVSym && colNumber - rowNumber <= bottomLeftLimit && colNumber < colCount / 2 && rowNumber >= rowCount / 2)
+                            || (useOSym && rowNumber + colNumber >= bottomRightLimit && colNumber >= colCount / 2 && rowNumber >= rowCount / 2))
                         {
-                            System.Drawing.Point pp;
+                            System.Drawing.Point symPoint;
                             if (centerArrayMode == CenterArrayMode_GraduallyReduce)
                             {
-                                pp = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber);
+                                symPoint = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber);
                             }
                             else
                             {
-                                pp = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
+                                symPoint = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
                             }
                             if (pointArray[rowNumber, colNumber] == null)
                             {
@@ -217,28 +217,28 @@ namespace SymGraph
                                 pointArray[rowNumber, colNumber] = symList;
                             }
                             symList = (List<System.Drawing.Point>)pointArray[rowNumber, colNumber];
-                            symList.Add(pp);
+                            symList.Add(symPoint);
                         }
                     }
                     else if (layoutMode == LayoutMode_DownRightGrid)
                     {
-                        int aa = rowCount <= colCount ? rowCount / 2 - 1 : colCount / 2 - 1;
-                        int bb = rowCount <= colCount ? colCount - 1 - (rowCount / 2 - 1) : colCount / 2;
-                        int cc = rowCount <= colCount ? -rowCount / 2 : colCount / 2 - 1 - (rowCount - 1);
-                        int dd = rowCount <= colCount ? colCount - 1 + rowCount / 2 : colCount / 2 + rowCount - 1;
-                        if ((rowNumber + colNumber >= aa && colNumber < colCount / 2 && rowNumber < rowCount / 2)
-                            || (useHSym && colNumber - rowNumber <= bb && colNumber >= colCount / 2 && rowNumber < rowCount / 2)
-                            || (useVSym && colNumber - rowNumber >= cc && colNumber < colCount / 2 && rowNumber >= rowCount / 2)
-                            || (useOSym && rowNumber + colNumber <= dd && colNumber >= colCount / 2 && rowNumber >= rowCount / 2))
+                        int topLeftLimit = rowCount <= colCount ? rowCount / 2 - 1 : colCount / 2 - 1;
+                        int topRightLimit = rowCount <= colCount ? colCount - 1 - (rowCount / 2 - 1) : colCount / 2;
+                        int bottomLeftLimit = rowCount <= colCount ? -rowCount / 2 : colCount / 2 - 1 - (rowCount - 1);
+                        int bottomRightLimit = rowCount <= colCount ? colCount - 1 + rowCount / 2 : colCount / 2 + rowCount - 1;
+                        if ((rowNumber + colNumber >= topLeftLimit && colNumber < colCount / 2 && rowNumber < rowCount / 2)
+                            || (useHSym && colNumber - rowNumber <= topRightLimit && colNumber >= colCount / 2 && rowNumber < rowCount / 2)
+                            || (useVSym && colNumber - rowNumber >= bottomLeftLimit && colNumber < colCount / 2 && rowNumber >= rowCount / 2)
+                            || (useOSym && rowNumber + colNumber <= bottomRightLimit && colNumber >= colCount / 2 && rowNumber >= rowCount / 2))
                         {
-                            System.Drawing.Point pp;
+                            System.Drawing.Point symPoint;
                             if (centerArrayMode == CenterArrayMode_GraduallyReduce)
                             {
-                                pp = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber);
+                                symPoint = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber);
                             }
                             else
                             {
-                                pp = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
+                                symPoint = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
                             }
                             if (pointArray[rowNumber, colNumber] == null)
                             {
@@ -246,7 +246,7 @@ namespace SymGraph
                                 pointArray[rowNumber, colNumber] = symList;
                             }
                             symList = (List<System.Drawing.Point>)pointArray[rowNumber, colNumber];
-                            symList.Add(pp);
+                            symList.Add(symPoint);
                         }
                     }
                     else if (layoutMode == LayoutMode_QuarterGrid)
@@ -258,14 +258,14 @@ namespace SymGraph
                             || (useVSym && colNumber < colCount / 2 && rowNumber >= rowCount / 2)
                             || (useOSym && colNumber >= colCount / 2 && rowNumber >= rowCount / 2))
                         {
-                            System.Drawing.Point pp;
+                            System.Drawing.Point symPoint;
                             if (centerArrayMode == CenterArrayMode_GraduallyReduce)
                             {
-                                pp = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber);
+                                symPoint = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber);
                             }
                             else
                             {
-                                pp = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
+                                symPoint = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
                             }
                             if (pointArray[rowNumber, colNumber] == null)
                             {
@@ -273,21 +273,21 @@ namespace SymGraph
                                 pointArray[rowNumber, colNumber] = symList;
                             }
                             symList = (List<System.Drawing.Point>)pointArray[rowNumber, colNumber];
-                            symList.Add(pp);
+                            symList.Add(symPoint);
                         }
                     }
                     else if (layoutMode == LayoutMode_AllGrid)
                     {
                         // All-grid and all-ring layouts fill every cell regardless of the symmetry
                         // toggles.
-                        System.Drawing.Point pp;
+                        System.Drawing.Point symPoint;
                         if (centerArrayMode == CenterArrayMode_GraduallyReduce)
                         {
-                            pp = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber);
+                            symPoint = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber);
                         }
                         else
                         {
-                            pp = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
+                            symPoint = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
                         }
                         if (pointArray[rowNumber, colNumber] == null)
                         {
@@ -295,7 +295,7 @@ namespace SymGraph
                             pointArray[rowNumber, colNumber] = symList;
                         }
                         symList = (List<System.Drawing.Point>)pointArray[rowNumber, colNumber];
-                        symList.Add(pp);
+                        symList.Add(symPoint);
                     }
                     else if (layoutMode == LayoutMode_UpRightRR || layoutMode == LayoutMode_DownLeftRR)
                     {
@@ -304,14 +304,14 @@ namespace SymGraph
                             || (useVSym && colNumber < colCount / 2 && rowNumber >= rowCount / 2)
                             || (useOSym && colNumber >= colCount / 2 && rowNumber >= rowCount / 2))
                         {
-                            System.Drawing.Point pp;
+                            System.Drawing.Point symPoint;
                             if (centerArrayMode == CenterArrayMode_GraduallyReduce)
                             {
-                                pp = GetRingRadialSymPoint(curClickPoint, layoutMode, rowCount, colCount, rowNumber, colNumber);
+                                symPoint = GetRingRadialSymPoint(curClickPoint, layoutMode, rowCount, colCount, rowNumber, colNumber);
                             }
                             else
                             {
-                                pp = GetRingRadialSymPoint(curClickPoint, layoutMode, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
+                                symPoint = GetRingRadialSymPoint(curClickPoint, layoutMode, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
                             }
                             if (pointArray[rowNumber, colNumber] == null)
                             {
@@ -319,19 +319,19 @@ namespace SymGraph
                                 pointArray[rowNumber, colNumber] = symList;
                             }
                             symList = (List<System.Drawing.Point>)pointArray[rowNumber, colNumber];
-                            symList.Add(pp);
+                            symList.Add(symPoint);
                         }
                     }
                     else if (layoutMode == LayoutMode_AllRR)
                     {
-                        System.Drawing.Point pp;
+                        System.Drawing.Point symPoint;
                         if (centerArrayMode == CenterArrayMode_GraduallyReduce)
                         {
-                            pp = GetRingRadialSymPoint(curClickPoint, layoutMode, rowCount, colCount, rowNumber, colNumber);
+                            symPoint = GetRingRadialSymPoint(curClickPoint, layoutMode, rowCount, colCount, rowNumber, colNumber);
                         }
                         else
                         {
-                            pp = GetRingRadialSymPoint(curClickPoint, layoutMode, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
+                            symPoint = GetRingRadialSymPoint(curClickPoint, layoutMode, rowCount, colCount, rowNumber, colNumber, xOffset, yOffset);
                         }
                         if (pointArray[rowNumber, colNumber] == null)
                         {
@@ -339,28 +339,28 @@ namespace SymGraph
                             pointArray[rowNumber, colNumber] = symList;
                         }
                         symList = (List<System.Drawing.Point>)pointArray[rowNumber, colNumber];
-                        symList.Add(pp);
+                        symList.Add(symPoint);
                     }
                     else if (layoutMode == 0)
                     {
-                        System.Drawing.Point pp = curClickPoint;
-                        // If a quadrant's symmetry is off, pp keeps the clicked point, so every
+                        System.Drawing.Point symPoint = curClickPoint;
+                        // If a quadrant's symmetry is off, symPoint keeps the clicked point, so every
                         // cell still gets a list and the point is drawn unmirrored there.
                         if (colNumber < colCount / 2 && rowNumber < rowCount / 2)
                         {
-                            pp = curClickPoint;
+                            symPoint = curClickPoint;
                         }
                         else if (useHSym && colNumber >= colCount / 2 && rowNumber < rowCount / 2)
                         {
-                            pp = GetSymmetricalPoint(SymMode_Horizon, curClickPoint);
+                            symPoint = GetSymmetricalPoint(SymMode_Horizon, curClickPoint);
                         }
                         else if (useVSym && colNumber < colCount / 2 && rowNumber >= rowCount / 2)
                         {
-                            pp = GetSymmetricalPoint(SymMode_Vertical, curClickPoint);
+                            symPoint = GetSymmetricalPoint(SymMode_Vertical, curClickPoint);
                         }
                         else if (useOSym && colNumber >= colCount / 2 && rowNumber >= rowCount / 2)
                         {
-                            pp = GetSymmetricalPoint(SymMode_Original, curClickPoint);
+                            symPoint = GetSymmetricalPoint(SymMode_Original, curClickPoint);
                         }
                         if (pointArray[rowNumber, colNumber] == null)
                         {
@@ -368,7 +368,7 @@ namespace SymGraph
                             pointArray[rowNumber, colNumber] = symList;
                         }
                         symList = (List<System.Drawing.Point>)pointArray[rowNumber, colNumber];
-                        symList.Add(pp);
+                        symList.Add(symPoint);
                     }
                 }
             }
@@ -380,7 +380,7 @@ namespace SymGraph
         /// </summary>
         private void AddSymPointToPointArrayElement(ref object pointArrayElement, System.Drawing.Point curClickPoint, int rowCount, int colCount, int rowNumber, int colNumber)
         {
-            System.Drawing.Point pp = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber);
+            System.Drawing.Point symPoint = GetGridSymPoint(curClickPoint, rowCount, colCount, rowNumber, colNumber);
 
             if (pointArrayElement == null)
             {
@@ -389,7 +389,7 @@ namespace SymGraph
             }
 
             List<System.Drawing.Point> spList = (List<System.Drawing.Point>)pointArrayElement;
-            spList.Add(pp);
+            spList.Add(symPoint);
         }
 
         private void AddSymPointToPointArray1(ref object[,] pointArray, int rowCount, int colCount, System.Drawing.Point curClickPoint)
@@ -529,7 +529,7 @@ namespace SymGraph
                 actionTable["ActionName"] = m_DrawingModeName;
                 // The offsets are stored with the action so later clicks and the mouse-move
                 // preview place copies with the same spacing as the first click.
-                actionTable["ActionType"] = 1;
+                actionTable["ActionType"] = DrawActionType_Drawing;
                 actionTable["Pen"] = GetSelectedLineStyle();
                 if (this.toolBtnSwitchFillMode.CheckState == CheckState.Checked)
                 {
@@ -649,16 +649,16 @@ namespace SymGraph
         /// </summary>
         public bool StrIsNumber(string Str)
         {
-            bool flag = true;
+            bool isNumber = true;
             try
             {
                 Convert.ToDecimal(Str);
             }
             catch
             {
-                flag = false;
+                isNumber = false;
             }
-            return flag;
+            return isNumber;
         }
 
         private int GetRadialDirCount()
@@ -734,8 +734,8 @@ namespace SymGraph
         /// </summary>
         private Point GetSnapedPoint(int x, int y)
         {
-            int xx = x;
-            int yy = y;
+            int snappedX = x;
+            int snappedY = y;
             int dist = 0;
             List<int> checkList = new List<int>();
             if (m_SnapBackgroundGrid)
@@ -755,7 +755,7 @@ namespace SymGraph
                 dist = Math.Abs(i - x);
                 if (dist <= m_SnapPixelDist)
                 {
-                    xx = i;
+                    snappedX = i;
                     break;
                 }
             }
@@ -777,17 +777,16 @@ namespace SymGraph
                 dist = Math.Abs(i - y);
                 if (dist <= m_SnapPixelDist)
                 {
-                    yy = i;
+                    snappedY = i;
                     break;
                 }
             }
-            Point p = new Point(xx, yy);
+            Point p = new Point(snappedX, snappedY);
             return p;
         }
 
         private void pbCanvas_MouseMove1(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            MouseButtons buttons = e.Button;
             System.Drawing.Point p = GetSnapedPoint(e.X, e.Y);
             DisplayMouseWorldCoord(p);
             if (m_IsDisplayMouseCross || m_bDrawingFlag)
@@ -812,8 +811,8 @@ namespace SymGraph
                 }
                 if (this.toolBtnHorizonSym.Checked)
                 {
-                    Point pp = GetSymmetricalPoint(SymMode_Horizon, p);
-                    m_DrawingHSymPoints.Add(pp);
+                    Point symPoint = GetSymmetricalPoint(SymMode_Horizon, p);
+                    m_DrawingHSymPoints.Add(symPoint);
                     Point[] tempHSymPoints = m_DrawingHSymPoints.ToArray();
                     if (m_DrawingMode != DrawMode_Pencil)
                     {
@@ -822,8 +821,8 @@ namespace SymGraph
                 }
                 if (this.toolBtnVerticalSym.Checked)
                 {
-                    Point pp = GetSymmetricalPoint(SymMode_Vertical, p);
-                    m_DrawingVSymPoints.Add(pp);
+                    Point symPoint = GetSymmetricalPoint(SymMode_Vertical, p);
+                    m_DrawingVSymPoints.Add(symPoint);
                     Point[] tempVSymPoints = m_DrawingVSymPoints.ToArray();
                     if (m_DrawingMode != DrawMode_Pencil)
                     {
@@ -832,8 +831,8 @@ namespace SymGraph
                 }
                 if (this.toolBtnOriginSym.Checked)
                 {
-                    Point pp = GetSymmetricalPoint(SymMode_Original, p);
-                    m_DrawingOSymPoints.Add(pp);
+                    Point symPoint = GetSymmetricalPoint(SymMode_Original, p);
+                    m_DrawingOSymPoints.Add(symPoint);
                     Point[] tempOSymPoints = m_DrawingOSymPoints.ToArray();
                     if (m_DrawingMode != DrawMode_Pencil)
                     {
@@ -847,8 +846,8 @@ namespace SymGraph
 
                 if (this.toolBtnRadialRingSym.Checked || toolBtnGridSym.Checked)
                 {
-                    List<Point> pList;
-                    Point spp = new Point(0, 0);
+                    List<Point> symList;
+                    Point symPoint = new Point(0, 0);
                     for (int rowNumber = 0; rowNumber < rowCount; rowNumber++)
                     {
                         for (int colNumber = 0; colNumber < colCount; colNumber++)
@@ -859,22 +858,22 @@ namespace SymGraph
                             {
                                 if (this.toolBtnRadialRingSym.Checked)
                                 {
-                                    spp = GetRingRadialSymPoint2(p, rowCount, colCount, rowNumber, colNumber);
+                                    symPoint = GetRingRadialSymPoint2(p, rowCount, colCount, rowNumber, colNumber);
                                 }
                                 else if (this.toolBtnGridSym.Checked)
                                 {
-                                    spp = GetGridSymPoint(p, rowCount, colCount, rowNumber, colNumber);
+                                    symPoint = GetGridSymPoint(p, rowCount, colCount, rowNumber, colNumber);
                                 }
                                 // This needs m_DrawingRSymPoints to have been built with the same
                                 // counts at mouse-down; changing the count boxes mid-stroke can
                                 // make the indexes out of range.
-                                pList = (List<Point>)m_DrawingRSymPoints[rowNumber, colNumber];
-                                pList.Add(spp);
-                                Point[] temp = pList.ToArray();
-                                tempRSymPoints[rowNumber, colNumber] = temp;
+                                symList = (List<Point>)m_DrawingRSymPoints[rowNumber, colNumber];
+                                symList.Add(symPoint);
+                                Point[] tempCellPoints = symList.ToArray();
+                                tempRSymPoints[rowNumber, colNumber] = tempCellPoints;
                                 if (m_DrawingMode != DrawMode_Pencil)
                                 {
-                                    pList.RemoveAt(pList.Count - 1);
+                                    symList.RemoveAt(symList.Count - 1);
                                 }
                             }
                             else
@@ -893,41 +892,38 @@ namespace SymGraph
         /// </summary>
         private GraphicsPath GetArcPath(Point p1, Point p2, Point p3, int ArcType)
         {
-            double len1 = Math.Sqrt(Math.Pow(p2.X - p1.X, 2) + Math.Pow(p2.Y - p1.Y, 2));
-            double offsetAngle1 = GetAngle(p1, p2);
-            double offsetAngleDg1 = offsetAngle1 * 180 / Math.PI;
-            double arcPointAngle = GetAngle(p1, p3);
-            double arcPointAngleDg = arcPointAngle * 180 / Math.PI;
-            double arcSweep = arcPointAngleDg - offsetAngleDg1;
-            // The bounding square of the circle is centered on p1 with half-size len1, as AddArc
+            double radius = Math.Sqrt(Math.Pow(p2.X - p1.X, 2) + Math.Pow(p2.Y - p1.Y, 2));
+            double startAngle = GetAngle(p1, p2);
+            double startAngleDeg = startAngle * 180 / Math.PI;
+            double endAngle = GetAngle(p1, p3);
+            double endAngleDeg = endAngle * 180 / Math.PI;
+            double sweepAngleDeg = endAngleDeg - startAngleDeg;
+            // The bounding square of the circle is centered on p1 with half-size radius, as AddArc
             // expects.
-            Point rp1 = new Point((int)(p1.X - len1), (int)(p1.Y - len1));
-            Point rp2 = new Point((int)(p1.X + len1), (int)(p1.Y + len1));
-            Rectangle ArcRect = MakeRectangle(rp1, rp2);
-            int pArcX = p1.X + (int)(len1 * Math.Cos(arcPointAngle));
-            int pArcY = p1.Y + (int)(len1 * Math.Sin(arcPointAngle));
-            Point pArc = new Point(pArcX, pArcY);
+            Point arcRectTopLeft = new Point((int)(p1.X - radius), (int)(p1.Y - radius));
+            Point arcRectBottomRight = new Point((int)(p1.X + radius), (int)(p1.Y + radius));
+            Rectangle arcRect = MakeRectangle(arcRectTopLeft, arcRectBottomRight);
             
             // Sweeps beyond 180 degrees are folded to the other way around the circle. ArcType 1
             // forces the minor arc and ArcType 2 the major arc; e.g. a 270 degree sweep with type
             // 1 becomes -90.
-            double tempArcSweep = Math.Abs(arcSweep) - 180;
-            if ((tempArcSweep > 0 && ArcType == 1) || (tempArcSweep < 0 && ArcType == 2))
+            double sweepOver180 = Math.Abs(sweepAngleDeg) - 180;
+            if ((sweepOver180 > 0 && ArcType == 1) || (sweepOver180 < 0 && ArcType == 2))
             {
-                if (arcSweep > 0)
+                if (sweepAngleDeg > 0)
                 {
-                    arcSweep = tempArcSweep - 180;
+                    sweepAngleDeg = sweepOver180 - 180;
                 }
                 else
                 {
-                    arcSweep = 180 - tempArcSweep;
+                    sweepAngleDeg = 180 - sweepOver180;
                 }
             }
 
             GraphicsPath path = new GraphicsPath();
             // GDI+ angles are measured clockwise from the +X axis in degrees, which fits the
             // screen's downward Y axis.
-            path.AddArc(ArcRect, (float)offsetAngleDg1, (float)arcSweep);
+            path.AddArc(arcRect, (float)startAngleDeg, (float)sweepAngleDeg);
             return path;
         }
         #endregion
