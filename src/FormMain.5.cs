@@ -168,7 +168,7 @@ namespace SymGraph
             // which layer is on top.
             DrawImageToImage(ref m_CanvasBmp, ref m_DrawingBmp);
             DrawImageToImage(ref m_CanvasBmp, ref m_BackgroundBmp);
-            pbCanvas.Image = (Image)m_CanvasBmp;
+            pbCanvas.Image = m_CanvasBmp;
 
             // The old Graphics belongs to the control at its previous size. It is disposed before
             // a new one is created so that only one handle is held at a time.
@@ -191,7 +191,7 @@ namespace SymGraph
             CreateDrawingBmp(width, height, false);
             DrawImageToImage(ref m_CanvasBmp, ref m_DrawingBmp);
             DrawImageToImage(ref m_CanvasBmp, ref m_BackgroundBmp);
-            pbCanvas.Image = (Image)m_CanvasBmp;
+            pbCanvas.Image = m_CanvasBmp;
             if (m_CanvasGraphics != null)
             {
                 m_CanvasGraphics.Dispose();
@@ -209,7 +209,7 @@ namespace SymGraph
             // recreated each time, so nothing from the previous frame is kept.
             DrawImageToImage(ref m_CanvasBmp, ref m_BackgroundBmp);
             DrawImageToImage(ref m_CanvasBmp, ref m_DrawingBmp);
-            pbCanvas.Image = (Image)m_CanvasBmp;
+            pbCanvas.Image = m_CanvasBmp;
             GC.Collect();
         }
 
@@ -338,8 +338,8 @@ namespace SymGraph
                         m_DrawingPoints.Add(m_DrawingPoints[0]);
                     }
 
-                    Point[] ps = m_DrawingPoints.ToArray();
-                    DrawPointsToDrawingBmp(ps);
+                    Point[] drawingPoints = m_DrawingPoints.ToArray();
+                    DrawPointsToDrawingBmp(drawingPoints);
 
                     if (toolBtnHorizonSym.Checked)
                     {
@@ -350,8 +350,8 @@ namespace SymGraph
                         {
                             m_DrawingHSymPoints.Add(m_DrawingHSymPoints[0]);
                         }
-                        Point[] ps2 = m_DrawingHSymPoints.ToArray();
-                        DrawPointsToDrawingBmp(ps2);
+                        Point[] hSymPoints = m_DrawingHSymPoints.ToArray();
+                        DrawPointsToDrawingBmp(hSymPoints);
                     }
 
                     if (toolBtnVerticalSym.Checked)
@@ -361,8 +361,8 @@ namespace SymGraph
                         {
                             m_DrawingVSymPoints.Add(m_DrawingVSymPoints[0]);
                         }
-                        Point[] ps3 = m_DrawingVSymPoints.ToArray();
-                        DrawPointsToDrawingBmp(ps3);
+                        Point[] vSymPoints = m_DrawingVSymPoints.ToArray();
+                        DrawPointsToDrawingBmp(vSymPoints);
                     }
 
                     if (toolBtnOriginSym.Checked)
@@ -372,8 +372,8 @@ namespace SymGraph
                         {
                             m_DrawingOSymPoints.Add(m_DrawingOSymPoints[0]);
                         }
-                        Point[] ps4 = m_DrawingOSymPoints.ToArray();
-                        DrawPointsToDrawingBmp(ps4);
+                        Point[] oSymPoints = m_DrawingOSymPoints.ToArray();
+                        DrawPointsToDrawingBmp(oSymPoints);
                     }
                 }
             }
@@ -435,39 +435,39 @@ namespace SymGraph
                     break;
 
                 case DrawMode_SmallArc:     //绘制劣弧
-                    // radiusType 1 selects the minor arc and 2 the major arc, matching the case
+                    // arcType 1 selects the minor arc and 2 the major arc, matching the case
                     // labels. The bool after it is true only for the double-circle arc modes.
-                    int radiusType = 1;
-                    DrawArc(ref g, m_CurPen, null, ref points, radiusType,false, false);
+                    int arcType = 1;
+                    DrawArc(ref g, m_CurPen, null, ref points, arcType,false, false);
                     break;
                 case DrawMode_LargeArc:     //绘制优弧
-                    radiusType = 2;
-                    DrawArc(ref g, m_CurPen, null, ref points, radiusType, false, false);
+                    arcType = 2;
+                    DrawArc(ref g, m_CurPen, null, ref points, arcType, false, false);
                     break;
                 case DrawMode_SmallConcentricArc:     //绘制劣弧
-                    radiusType = 1;
-                    DrawConcentricalArc(ref g, m_CurPen, null, ref points, radiusType, false, false);
+                    arcType = 1;
+                    DrawConcentricalArc(ref g, m_CurPen, null, ref points, arcType, false, false);
                     break;
                 case DrawMode_LargeConcentricArc:     //绘制优弧
-                    radiusType = 2;
-                    DrawConcentricalArc(ref g, m_CurPen, null, ref points, radiusType, false, false);
+                    arcType = 2;
+                    DrawConcentricalArc(ref g, m_CurPen, null, ref points, arcType, false, false);
                     break;
 
                 case DrawMode_DoubleCircularArc:     //绘制劣弧
-                    radiusType = 1;
-                    DrawArc(ref g, m_CurPen, null, ref points, radiusType, true, false);
+                    arcType = 1;
+                    DrawArc(ref g, m_CurPen, null, ref points, arcType, true, false);
                     break;
                 case DrawMode_DoubleCircularLargeArc:     //绘制优弧
-                    radiusType = 2;
-                    DrawArc(ref g, m_CurPen, null, ref points, radiusType, true, false);
+                    arcType = 2;
+                    DrawArc(ref g, m_CurPen, null, ref points, arcType, true, false);
                     break;
                 case DrawMode_SmallFanRing:
-                    radiusType = 1;
-                    DrawFanRing(ref g, m_CurPen, null, ref points, radiusType, false);
+                    arcType = 1;
+                    DrawFanRing(ref g, m_CurPen, null, ref points, arcType, false);
                     break;
                 case DrawMode_LargeFanRing:
-                    radiusType = 2;
-                    DrawFanRing(ref g, m_CurPen, null, ref points, radiusType, false);
+                    arcType = 2;
+                    DrawFanRing(ref g, m_CurPen, null, ref points, arcType, false);
                     break;
 
 
@@ -480,7 +480,7 @@ namespace SymGraph
 
             DrawImageToImage(ref m_CanvasBmp, ref m_DrawingBmp);
             DrawImageToImage(ref m_CanvasBmp, ref m_BackgroundBmp);
-            pbCanvas.Image = (Image)m_CanvasBmp;
+            pbCanvas.Image = m_CanvasBmp;
             // The Graphics is disposed only after the canvas is recomposed. An exception in a draw
             // call skips the dispose.
             g.Dispose();
@@ -700,9 +700,9 @@ namespace SymGraph
                 toolBtnCenterArrayReduce.Enabled = true;
                 // The two centre-array buttons act as a pair. Exactly one is checked, following
                 // m_CenterArrayMode, whenever a layout is active.
-                bool _checked = (m_CenterArrayMode == CenterArrayMode_ParallellyMove);
-                toolBtnCenterArrayMove.Checked = _checked;
-                toolBtnCenterArrayReduce.Checked = !_checked;
+                bool isParallelMove = (m_CenterArrayMode == CenterArrayMode_ParallellyMove);
+                toolBtnCenterArrayMove.Checked = isParallelMove;
+                toolBtnCenterArrayReduce.Checked = !isParallelMove;
                 statusLabelArrayMode.Text = "中心方向排列方式：" + m_CenterArrayModeName;
             }
             else

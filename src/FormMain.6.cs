@@ -471,7 +471,7 @@ namespace SymGraph
         {
             // The vector runs from the first argument to the second. Only x and y are used by the
             // cross products, and z is always 0.
-            return new Vector3D((float)(p2.X - p1.X), (float)(p2.Y - p1.Y), 0);
+            return new Vector3D(p2.X - p1.X, p2.Y - p1.Y, 0);
         }
         /// <summary>
         /// 用指定的刷子填充指定的边界的区域
@@ -674,11 +674,11 @@ namespace SymGraph
                         g.DrawLine(penDash, p3, p4);
                         g.DrawLine(penDash, p4, p1);
                         //绘制平分线,分成两个直角三角形
-                        Point p5 = new Point((p1.X + p2.X) / 2, (p1.Y + p2.Y) / 2);//p1和p2的中点
-                        Point p6 = new Point((p3.X + p4.X) / 2, (p3.Y + p4.Y) / 2);//p3和p4的中点
-                        g.DrawLine(penDash, p5, p6);
+                        Point baseMidpoint = new Point((p1.X + p2.X) / 2, (p1.Y + p2.Y) / 2);//p1和p2的中点
+                        Point topMidpoint = new Point((p3.X + p4.X) / 2, (p3.Y + p4.Y) / 2);//p3和p4的中点
+                        g.DrawLine(penDash, baseMidpoint, topMidpoint);
                         DisplayLineLength(ref g, p3, p4);
-                        DisplayLineLength(ref g, p5, p6);
+                        DisplayLineLength(ref g, baseMidpoint, topMidpoint);
                     }
                     else
                     {
@@ -925,7 +925,7 @@ namespace SymGraph
                 //计算菱形
                 double angle4 = GetAngle2(p2, mousePoint);
                 double angle5 = GetAngle2(p1, p2);
-                double angle, angle6, v43, entireShift, entireShift1;
+                double angle, angle6, longDiagonal, entireShift, entireShift1;
                 Vector3D v31 = GetVector3D(mousePoint, p1);
                 Vector3D v32 = GetVector3D(mousePoint, p2);
                 double v3 = v32.x * v31.y - v31.x * v32.y;
@@ -935,11 +935,11 @@ namespace SymGraph
                     // is the direction of the long diagonal from p1, relative to the base.
                     angle6 = Math.PI - GetIncludedAngle(p1, p2, mousePoint);
                     angle = angle6 / 2;
-                    double v41 = dist1 * Math.Cos(angle6);
-                    double v42 = Math.Abs(dist1 * Math.Sin(angle6));
+                    double sideAlong = dist1 * Math.Cos(angle6);
+                    double sideAcross = Math.Abs(dist1 * Math.Sin(angle6));
                     // The long diagonal of a rhombus with side s and turning angle θ is √((s +
                     // s·cosθ)² + (s·sinθ)²). For s = 100 and θ = 60° this gives about 173.2.
-                    v43 = Math.Sqrt(v42 * v42 + (dist1 + v41) * (dist1 + v41));
+                    longDiagonal = Math.Sqrt(sideAcross * sideAcross + (dist1 + sideAlong) * (dist1 + sideAlong));
                     entireShift = angle5 + angle;
                     entireShift1 = angle5 + angle6;
                 }
@@ -947,9 +947,9 @@ namespace SymGraph
                 {//在右边
                     angle6 = Math.Abs(angle4 - angle5);
                     angle = angle6 / 2;
-                    double v41 = dist1 * Math.Cos(angle6);
-                    double v42 = Math.Abs(dist1 * Math.Sin(angle6));
-                    v43 = Math.Sqrt(v42 * v42 + (dist1 + v41) * (dist1 + v41));
+                    double sideAlong = dist1 * Math.Cos(angle6);
+                    double sideAcross = Math.Abs(dist1 * Math.Sin(angle6));
+                    longDiagonal = Math.Sqrt(sideAcross * sideAcross + (dist1 + sideAlong) * (dist1 + sideAlong));
                     // When the mouse direction from p2 has wrapped past the base direction, the
                     // turn is measured the other way round the circle (2π − angle6). This keeps
                     // the rhombus on the mouse's side.
@@ -965,8 +965,8 @@ namespace SymGraph
                     }
                 }
 
-                deltaX = v43 * Math.Cos(entireShift);
-                deltaY1 = v43 * Math.Sin(entireShift);
+                deltaX = longDiagonal * Math.Cos(entireShift);
+                deltaY1 = longDiagonal * Math.Sin(entireShift);
                 p3.X = p1.X + (int)deltaX;
                 p3.Y = p1.Y + (int)deltaY1;
                 deltaX = dist1 * Math.Cos(entireShift1);
@@ -1058,10 +1058,10 @@ namespace SymGraph
             double dist = GetDist(p3, mousePoint);//鼠标点到p3的距离
 
             double deltaX = dist * Math.Cos(angle4);
-            double v14 = deltaX * Math.Cos(angle1);//水平
-            double v15 = deltaX * Math.Sin(angle1);//垂直
+            double offsetX = deltaX * Math.Cos(angle1);//水平
+            double offsetY = deltaX * Math.Sin(angle1);//垂直
 
-            return new Point(p3.X + (int)v14, p3.Y + (int)v15);
+            return new Point(p3.X + (int)offsetX, p3.Y + (int)offsetY);
         }
     }
 }

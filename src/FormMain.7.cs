@@ -33,7 +33,7 @@ namespace SymGraph
             {
                 for (int y = 0; y < points.GetLength(1); y++)
                 {
-                    Boolean drawingPoint;
+                    Boolean showReadout;
                     List<Point> drawingPoints = (List<Point>)(points[x, y]);
                     if (drawingPoints != null)
                     {
@@ -96,8 +96,8 @@ namespace SymGraph
                                     Point[] drawParallelPointArray = drawingPoints.ToArray();
                                     // Each shape helper gets the flag only for copy [0,0] while
                                     // dragging, so only that copy shows its size.
-                                    drawingPoint = (x == 0 && y == 0 && isDrawing ? true : false);
-                                    DrawParallel(ref g, linePen, ref drawParallelPointArray, drawingPoint);
+                                    showReadout = (x == 0 && y == 0 && isDrawing ? true : false);
+                                    DrawParallel(ref g, linePen, ref drawParallelPointArray, showReadout);
                                     drawParallelPointArray = null;
                                 }
                                 break;
@@ -107,8 +107,8 @@ namespace SymGraph
                                 if (drawingPoints.Count > 0)
                                 {
                                     Point[] drawCirclePointArray = drawingPoints.ToArray();
-                                    drawingPoint = (x == 0 && y == 0 && isDrawing ? true : false);
-                                    DrawCircle(ref g, linePen, fillBrush, ref drawCirclePointArray, drawingPoint);
+                                    showReadout = (x == 0 && y == 0 && isDrawing ? true : false);
+                                    DrawCircle(ref g, linePen, fillBrush, ref drawCirclePointArray, showReadout);
                                     drawCirclePointArray = null;
                                 }
                                 break;
@@ -118,8 +118,8 @@ namespace SymGraph
                                 if (drawingPoints.Count > 0)
                                 {
                                     Point[] drawEllipsePointArray = drawingPoints.ToArray();
-                                    drawingPoint = (x == 0 && y == 0 && isDrawing ? true : false);
-                                    DrawEllipse(ref g, linePen, fillBrush, ref drawEllipsePointArray, drawingPoint);
+                                    showReadout = (x == 0 && y == 0 && isDrawing ? true : false);
+                                    DrawEllipse(ref g, linePen, fillBrush, ref drawEllipsePointArray, showReadout);
                                     drawEllipsePointArray = null;
                                 }                    
                                 break;
@@ -135,8 +135,8 @@ namespace SymGraph
                                     if (drawingPoints.Count > 0)
                                     {
                                         Point[] drawPolygonPointArray = drawingPoints.ToArray();
-                                        drawingPoint = (x == 0 && y == 0 && isDrawing ? true : false);
-                                        DrawRegularPolygon(ref g, linePen, fillBrush, ref drawPolygonPointArray, edgesCount, drawingPoint);
+                                        showReadout = (x == 0 && y == 0 && isDrawing ? true : false);
+                                        DrawRegularPolygon(ref g, linePen, fillBrush, ref drawPolygonPointArray, edgesCount, showReadout);
                                         drawPolygonPointArray = null;
                                     }
                                 }
@@ -149,11 +149,11 @@ namespace SymGraph
                                 if (drawingPoints.Count > 0)
                                 {
                                     Point[] drawArcPointArray = drawingPoints.ToArray();
-                                    drawingPoint = (x == 0 && y == 0 && isDrawing ? true : false);
+                                    showReadout = (x == 0 && y == 0 && isDrawing ? true : false);
                                     // Plain arcs are passed no brush and false for the open-fan
                                     // flag, so they are never filled, even when the action has a
                                     // brush.
-                                    DrawArc(ref g, linePen, null, ref drawArcPointArray, arcType, false, drawingPoint);
+                                    DrawArc(ref g, linePen, null, ref drawArcPointArray, arcType, false, showReadout);
                                     drawArcPointArray = null;
                                 }                          
                                 break;
@@ -165,8 +165,8 @@ namespace SymGraph
                                 if (drawingPoints.Count > 0)
                                 {
                                     Point[] concentricalArcPointArray = drawingPoints.ToArray();
-                                    drawingPoint = (x == 0 && y == 0 && isDrawing ? true : false);
-                                    DrawConcentricalArc(ref g, linePen, fillBrush, ref concentricalArcPointArray, arcType, false, drawingPoint);
+                                    showReadout = (x == 0 && y == 0 && isDrawing ? true : false);
+                                    DrawConcentricalArc(ref g, linePen, fillBrush, ref concentricalArcPointArray, arcType, false, showReadout);
                                     concentricalArcPointArray = null;
                                 }
                                 break;
@@ -180,8 +180,8 @@ namespace SymGraph
                                 if (drawingPoints.Count > 0)
                                 {
                                     Point[] doubleArcPointArray = drawingPoints.ToArray();
-                                    drawingPoint = (x == 0 && y == 0 && isDrawing ? true : false);
-                                    DrawDoubleArc(ref g, linePen, fillBrush, ref doubleArcPointArray, arcType, drawMode == DrawMode_DoubleFanRing || drawMode == DrawMode_DoubleLargeFanRing, drawingPoint);
+                                    showReadout = (x == 0 && y == 0 && isDrawing ? true : false);
+                                    DrawDoubleArc(ref g, linePen, fillBrush, ref doubleArcPointArray, arcType, drawMode == DrawMode_DoubleFanRing || drawMode == DrawMode_DoubleLargeFanRing, showReadout);
                                     doubleArcPointArray = null;
                                 }
                                 break;
@@ -193,10 +193,10 @@ namespace SymGraph
                                 if (drawingPoints.Count > 0)
                                 {
                                     Point[] openedArcs = drawingPoints.ToArray();
-                                    drawingPoint = (x == 0 && y == 0 && isDrawing ? true : false);
+                                    showReadout = (x == 0 && y == 0 && isDrawing ? true : false);
                                     // Same helper as plain arcs, but with the brush and true, so
                                     // the arc is closed into a fillable fan.
-                                    DrawArc(ref g, linePen, fillBrush, ref openedArcs, arcType, true, drawingPoint);
+                                    DrawArc(ref g, linePen, fillBrush, ref openedArcs, arcType, true, showReadout);
                                     openedArcs = null;
                                 }
                                 break;
@@ -208,8 +208,8 @@ namespace SymGraph
                                 if (drawingPoints.Count > 0)
                                 {
                                     Point[] openedConcentricalFans = drawingPoints.ToArray();
-                                    drawingPoint = (x == 0 && y == 0 && isDrawing ? true : false);
-                                    DrawFanRing(ref g, linePen, fillBrush, ref openedConcentricalFans, arcType, drawingPoint);
+                                    showReadout = (x == 0 && y == 0 && isDrawing ? true : false);
+                                    DrawFanRing(ref g, linePen, fillBrush, ref openedConcentricalFans, arcType, showReadout);
                                     openedConcentricalFans = null;
                                 }
                                 break;
@@ -220,10 +220,10 @@ namespace SymGraph
                             case DrawMode_AnyTriangle:
                                 if (drawingPoints.Count > 0)
                                 {
-                                    Point[] isoseAngledTrianglePointArray = drawingPoints.ToArray();
-                                    drawingPoint = (x == 0 && y == 0 && isDrawing ? true : false);
-                                    DrawTriangle(drawMode, ref g, linePen, fillBrush, ref isoseAngledTrianglePointArray, drawingPoint);
-                                    isoseAngledTrianglePointArray = null;
+                                    Point[] trianglePointArray = drawingPoints.ToArray();
+                                    showReadout = (x == 0 && y == 0 && isDrawing ? true : false);
+                                    DrawTriangle(drawMode, ref g, linePen, fillBrush, ref trianglePointArray, showReadout);
+                                    trianglePointArray = null;
                                 }
                                 break;
                             #endregion 等腰三角形 直角三角形 凹三角形
@@ -235,8 +235,8 @@ namespace SymGraph
                                 if (drawingPoints.Count > 0)
                                 {
                                     Point[] csIncircleRegularPolygonPointArray = drawingPoints.ToArray();
-                                    drawingPoint = (x == 0 && y == 0 && isDrawing ? true : false);
-                                    DrawRegularPolygon(ref g, linePen, fillBrush, ref csIncircleRegularPolygonPointArray, edgesCount, drawingPoint);
+                                    showReadout = (x == 0 && y == 0 && isDrawing ? true : false);
+                                    DrawRegularPolygon(ref g, linePen, fillBrush, ref csIncircleRegularPolygonPointArray, edgesCount, showReadout);
                                     csIncircleRegularPolygonPointArray = null;
                                 }
                                 break;
@@ -254,10 +254,10 @@ namespace SymGraph
                                 // build the corners from the points.
                                 if (drawingPoints.Count > 0)
                                 {
-                                    Point[] trapezoidPointArray = drawingPoints.ToArray();
-                                    drawingPoint = (x == 0 && y == 0 && isDrawing ? true : false);
-                                    Draw4EdgePolygon(drawMode, ref g, linePen, fillBrush, ref trapezoidPointArray, drawingPoint);
-                                    trapezoidPointArray = null;
+                                    Point[] fourEdgePolygonPointArray = drawingPoints.ToArray();
+                                    showReadout = (x == 0 && y == 0 && isDrawing ? true : false);
+                                    Draw4EdgePolygon(drawMode, ref g, linePen, fillBrush, ref fourEdgePolygonPointArray, showReadout);
+                                    fourEdgePolygonPointArray = null;
                                 }
                                 break;
                                 #endregion 四边形
@@ -623,17 +623,17 @@ namespace SymGraph
             box.Items.Clear();
 
             Color lineColor = GetSelectedColor(toolCBLineColor);
-            for (int p = 1; p <= 5; p++)
+            for (int penWidth = 1; penWidth <= 5; penWidth++)
             {
-                if (m_Pens.Count >= p)
+                if (m_Pens.Count >= penWidth)
                 {
-                    Pen objPen = m_Pens[p];
+                    Pen objPen = m_Pens[penWidth];
                     Boolean objPenExisted = false;
                     // A pen still used by a stored drawing action is kept alive, because redraws
                     // and undo still paint with it. Only unused pens are disposed.
-                    foreach (Hashtable pen in m_DrawingActions)
+                    foreach (Hashtable drawActionInfo in m_DrawingActions)
                     {
-                        Pen existedPen = (Pen)pen["Pen"];
+                        Pen existedPen = (Pen)drawActionInfo["Pen"];
                         if (objPen.Equals(existedPen))
                         {
                             objPenExisted = true;
@@ -647,13 +647,13 @@ namespace SymGraph
                     }
                     // The map entry is always replaced, so stored actions keep their old pen and
                     // color while new drawing uses the new one.
-                    objPen = new Pen(lineColor, p);
-                    m_Pens[p] = objPen;
+                    objPen = new Pen(lineColor, penWidth);
+                    m_Pens[penWidth] = objPen;
                 }
                 else
                 {
-                    Pen objPen = new Pen(lineColor, p);
-                    m_Pens.Add(p, objPen);
+                    Pen objPen = new Pen(lineColor, penWidth);
+                    m_Pens.Add(penWidth, objPen);
                 }
             }
             foreach (int key in m_Pens.Keys)
@@ -722,9 +722,9 @@ namespace SymGraph
                     brushExisted = false;
                     // As with pens, a brush still used by a drawing action is not disposed. It is
                     // still dropped from the map, so only stored actions keep a reference to it.
-                    foreach (Hashtable objBrushItem in m_DrawingActions)
+                    foreach (Hashtable drawActionInfo in m_DrawingActions)
                     {
-                        Brush existedBrush = (Brush)objBrushItem["Brush"];
+                        Brush existedBrush = (Brush)drawActionInfo["Brush"];
                         if (oldBrush.Equals(existedBrush))
                         {
                             brushExisted = true;
