@@ -27,11 +27,11 @@ namespace SymGraph
         /// </summary>
         private Hashtable m_ConfigItems = new Hashtable ();
 
-        public FormConfig(FormMain p, ref Hashtable configItems)
+        public FormConfig(FormMain parent, ref Hashtable configItems)
         {
             InitializeComponent();
 
-            m_Parent = p;
+            m_Parent = parent;
 
             m_ConfigItems = configItems;
         }
@@ -55,9 +55,9 @@ namespace SymGraph
             // The label's BackColor is what GetItemValuesFromControls later reads when saving.
             label.BackColor = retColor;
 
-            string color = retColor.R.ToString() + "," + retColor.G.ToString() + "," + retColor.B.ToString();
+            string rgbText = retColor.R.ToString() + "," + retColor.G.ToString() + "," + retColor.B.ToString();
 
-            label.Tag = color;
+            label.Tag = rgbText;
         }
 
         /// <summary>
@@ -98,8 +98,8 @@ namespace SymGraph
                 foreach (string key in m_ConfigItems.Keys)
                 {
                     string value = m_ConfigItems[key].ToString();
-                    string text = key + "=" + value;
-                    sw.WriteLine(text);
+                    string line = key + "=" + value;
+                    sw.WriteLine(line);
                 }
 
             }
@@ -158,16 +158,16 @@ namespace SymGraph
                     case "BGCOLOR":
                         // Non-numeric parts throw FormatException, and parts outside 0 to 255
                         // throw ArgumentException in FromArgb.
-                        Color c = GetColorFromString(value);
-                        lblBgColor.BackColor = c;
+                        Color bgColor = GetColorFromString(value);
+                        lblBgColor.BackColor = bgColor;
                         break;
                     case "BGGRIDLINECOLOR":
-                        Color c1 = GetColorFromString(value);
-                        labelBgGridLineColor.BackColor = c1;
+                        Color gridLineColor = GetColorFromString(value);
+                        labelBgGridLineColor.BackColor = gridLineColor;
                         break;
                     case "AXISLINECOLOR":
-                        Color c2 = GetColorFromString(value);
-                        lblAxisLineColor.BackColor = c2;
+                        Color axisLineColor = GetColorFromString(value);
+                        lblAxisLineColor.BackColor = axisLineColor;
                         break;
                     case "BGGRIDWORLDUNIT":
                         comboBoxGridWorldUnit.Text = value;
@@ -188,8 +188,8 @@ namespace SymGraph
                         this.checkBoxDisplayMouseCross.Checked = (value.ToUpper() == "TRUE");
                         break;
                     case "MOUSECROSSCOLOR":
-                        Color c3 = GetColorFromString(value);
-                        this.lblMouseCrossLineColor.BackColor = c3;
+                        Color mouseCrossColor = GetColorFromString(value);
+                        this.lblMouseCrossLineColor.BackColor = mouseCrossColor;
                         break;
                     case "SAVEBGCOLOR":
                         this.checkBoxSaveBgColor.Checked = (value.ToUpper() == "TRUE");

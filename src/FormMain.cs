@@ -636,7 +636,6 @@ namespace SymGraph
             for (int i = clearIndex + 1; i <= stopIndex; i++)
             { 
                  Hashtable drawActionInfo=m_DrawingActions[i];
-                 int actionType = Convert.ToInt32(drawActionInfo["ActionType"]);
                  ExecuteOneDrawAction(drawActionInfo,false, false);
             }
             DisplayDrawingBmpToCanvas();

@@ -15,11 +15,11 @@ namespace SymGraph
         /// </summary>
         private FormMain m_Parent;
 
-        public NewGraphForm(FormMain p)
+        public NewGraphForm(FormMain parent)
         {
             InitializeComponent();
 
-            m_Parent = p;
+            m_Parent = parent;
         }
 
         /// <summary>
