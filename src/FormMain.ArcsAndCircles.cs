@@ -32,9 +32,9 @@ namespace SymGraph
             Point arcEnd = new Point(p1.X + (int)(radius * Math.Cos(endRadians)), p1.Y + (int)(radius * Math.Sin(endRadians)));
             // Sweep normalisation: ArcType 1 keeps the arc at 180° or less and ArcType 2 keeps it
             // at 180° or more, by going the other way round the circle. For example, start 10° and
-            // end 350° give a sweep of 340°; sweepOver180 is 160, so with ArcType 1 the sweep becomes 160
-            // - 180 = -20°. The same logic is repeated in DrawArc1 and GetArcMidCoord and must
-            // stay identical, or the label will not sit on the drawn arc.
+            // end 350° give a sweep of 340°; sweepOver180 is 160, so with ArcType 1 the sweep
+            // becomes 160 - 180 = -20°. The same logic is repeated in DrawArc1 and GetArcMidCoord
+            // and must stay identical, or the label will not sit on the drawn arc.
             double sweepOver180 = Math.Abs(sweepDegrees) - 180.0;
             if ((sweepOver180 > 0.0 && ArcType == 1) || (sweepOver180 < 0.0 && ArcType == 2))
             {
@@ -51,8 +51,8 @@ namespace SymGraph
             {
                 // The second arc's centre is p1 mirrored across the chord from p2 to arcEnd, at a
                 // distance of 2·r·cos(sweep/2) along the bisector. For example, with r = 100 and a
-                // sweep of 90°, baseAngleDegrees is 45, chordDistance is 70.7, and the offset is 141.4. Both circles
-                // then pass through the two chord ends.
+                // sweep of 90°, baseAngleDegrees is 45, chordDistance is 70.7, and the offset is
+                // 141.4. Both circles then pass through the two chord ends.
                 double baseAngleDegrees = (180.0 - Math.Abs(sweepDegrees)) / 2.0;
                 double chordDistance = radius * Math.Sin(baseAngleDegrees * Math.PI / 180.0);
                 // The bisector is the start angle plus half the normalised sweep, so it points into
@@ -327,8 +327,8 @@ namespace SymGraph
                 double startRadius = Math.Sqrt(Math.Pow(startPoint.X - center.X, 2.0) + Math.Pow(startPoint.Y - center.Y, 2.0));
                 double endRadius = Math.Sqrt(Math.Pow(endPoint.X - center.X, 2.0) + Math.Pow(endPoint.Y - center.Y, 2.0));
                 // Solves x²/a² + y²/b² = 1 for b, with a = endRadius, so the ellipse passes through
-                // startPoint. When endRadius is not larger than |startPoint.X - center.X| no such ellipse exists
-                // and nothing is drawn.
+                // startPoint. When endRadius is not larger than |startPoint.X - center.X| no such
+                // ellipse exists and nothing is drawn.
                 double semiAxisY = Math.Sqrt((double)(startPoint.Y - center.Y) * (double)(startPoint.Y - center.Y) * endRadius * endRadius / (endRadius * endRadius - (double)(startPoint.X - center.X) * (double)(startPoint.X - center.X)));
                 if (double.IsNaN(semiAxisY) || double.IsInfinity(semiAxisY))
                 {

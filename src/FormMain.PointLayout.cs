@@ -121,10 +121,11 @@ namespace SymGraph
                 {
                     if (layoutMode == LayoutMode_UpRightGrid)
                     {
-                        // For the four diagonal grid layouts the four limits are the diagonal thresholds
-                        // that keep a triangular region of each quadrant. The formulas switch on
-                        // which side is longer so the triangle fits the shorter dimension; e.g.
-                        // rowCount 4, colCount 6 gives the limits 0, 5, 3, 2 in declaration order.
+                        // For the four diagonal grid layouts the quadrant limits are the diagonal
+                        // thresholds that keep a triangular region of each quadrant. The formulas
+                        // switch on which side is longer so the triangle fits the shorter dimension;
+                        // e.g. rowCount 4, colCount 6 gives top-left 0, top-right 5, bottom-left 3
+                        // and bottom-right 2.
                         int topLeftLimit = rowCount <= colCount ? 0 : colCount / 2 - rowCount / 2;
                         int topRightLimit = rowCount <= colCount ? colCount - 1 : colCount / 2 + rowCount / 2 - 1;
                         int bottomLeftLimit = rowCount <= colCount ? rowCount - 1 : colCount / 2 + rowCount / 2 - 1;
